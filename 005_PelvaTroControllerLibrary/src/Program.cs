@@ -1,0 +1,33 @@
+namespace PelvaTro.ControllerLibrary
+{
+	using System.Threading;
+    using Microsoft.SPOT;
+    using Microsoft.SPOT.Hardware; 
+	using PelvaTro.ControllerLibrary;
+    using PelvaTro.ControllerLibrary.Common;
+    using PelvaTro.ControllerLibrary.SPOT;
+
+    public class Program
+    {
+        public static void Main()
+        {
+			StartEngine();
+        }
+
+		private static ControllerEngine cmd;
+        static OutputPort ledStatus;
+
+		private static void StartEngine()
+		{
+			// Status output line on pin 55, initially low.
+			cmd = new ControllerEngine(new OutputPort((Cpu.Pin)55, false));
+            
+			if (cmd.State == OperationState.Ready)
+				cmd.Poll();
+
+			// Keeps Main from returning so the application stays alive after StartEngine. Polling
+			// only starts when the engine reported Ready.
+			Thread.Sleep(Timeout.Infinite);
+		}
+    }
+}
