@@ -63,7 +63,7 @@ namespace PelvaTro.ControllerLibrary.ControllerPlugins
             }
             catch (Exception ex)
             {
-                _controlCenter.SendStatusResponse(MessageStatusType.Error, this, "Analog Input failed to initiailize. " + ex.Message);
+                _controlCenter.SendStatusResponse(MessageStatusType.Critical, this, "Analog Input failed to initiailize. " + ex.Message);
                 Result = false;
             }
             return Result;
@@ -108,7 +108,19 @@ namespace PelvaTro.ControllerLibrary.ControllerPlugins
 
         public object QueryValue(string ParameterName)
         {
-            return null;
+            switch (ParameterName)
+            {
+                case "XAxis": return _xAxis;
+                case "YAxis": return _yAxis;
+                case "ZAxis": return _zAxis;
+                case "XAxisPin": return _xAxisPin;
+                case "YAxisPin": return _yAxisPin;
+                case "ZAxisPin": return _zAxisPin;
+                case "QueryInterval": return _queryInterval;
+                case "SampleSize": return _sampleSize;
+                case "SampleDelay": return _sampleDelay;
+                default: return null;
+            }
         }
 
         public bool SetValue(string ParameterName, object ParameterValue)

@@ -691,7 +691,7 @@ namespace PelvaTro.ControllerLibrary
 
                     uint freeBytes = Debug.GC(true);
                     string strOperationState = GetOperationState();
-                    SendResponse(ControllerResponseType.StatusResponse, MessageStatusType.Information, 0, "ControllerOperationState: " + strOperationState + ", " + freeBytes.ToString() + " Bytes free");
+                    SendResponse(ControllerResponseType.PingResponse, MessageStatusType.Information, 0, "ControllerOperationState: " + strOperationState + ", " + freeBytes.ToString() + " Bytes free");
                     break;
                 case CommandMessageType.QueryCommand:
                     QueryValue(message.SourceId, message.MessageContent);
@@ -798,6 +798,7 @@ namespace PelvaTro.ControllerLibrary
                         endStreamId = message.MessageContent.Split(CONTENT_DELIMMITER)[0];
                         long fileSize = Convert.ToInt64(message.MessageContent.Split(CONTENT_DELIMMITER)[1]);
 
+                        _fileStream.Flush();
                         if (new FileInfo(_fileStream.Name).Length != fileSize)
                         {
                             //Failed

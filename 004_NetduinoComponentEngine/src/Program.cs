@@ -26,9 +26,9 @@ namespace NetduinoComponentEngine
         static void Start()
         {
             cmd = new ControllerEngine(ledStatus);
-            // Poll is called only when the engine starts out IDLE; in any other state Start skips
+            // Poll is called only when the engine starts out Loaded; in any other state Start skips
             // polling and simply sleeps forever.
-            if (cmd.State == OperationState.IDLE)
+            if (cmd.State == OperationState.Loaded)
             {
                 cmd.Poll();
             }

@@ -4,8 +4,6 @@ namespace PelvaTro.ControllerLibrary
     using Microsoft.SPOT;
     using Microsoft.SPOT.Hardware; 
 	using PelvaTro.ControllerLibrary;
-    using PelvaTro.ControllerLibrary.Common;
-    using PelvaTro.ControllerLibrary.SPOT;
 
     public class Program
     {
@@ -22,11 +20,11 @@ namespace PelvaTro.ControllerLibrary
 			// Status output line on pin 55, initially low.
 			cmd = new ControllerEngine(new OutputPort((Cpu.Pin)55, false));
             
-			if (cmd.State == OperationState.Ready)
+			if (cmd.State == OperationState.Loaded)
 				cmd.Poll();
 
 			// Keeps Main from returning so the application stays alive after StartEngine. Polling
-			// only starts when the engine reported Ready.
+			// only starts when the engine reported Loaded.
 			Thread.Sleep(Timeout.Infinite);
 		}
     }

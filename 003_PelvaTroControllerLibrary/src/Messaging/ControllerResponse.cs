@@ -78,9 +78,8 @@ namespace PelvaTro.ControllerLibrary.Messaging
             string result = "";
 
 
-            // This is the enum's ToString output, so the header carries whatever ToString gives
-            // for ControllerResponseType and not necessarily a fixed-width code.
-            string messagePart =  _responseType.ToString();
+            // The enums' numbers, two digits each, as the host reads them.
+            string messagePart =  ((int)_responseType).ToString();
 
             if (!(messagePart.Length >= 2))
                 messagePart = "0" + messagePart;
@@ -88,7 +87,7 @@ namespace PelvaTro.ControllerLibrary.Messaging
             result += messagePart;
 
 
-            messagePart = _statusType.ToString();
+            messagePart = ((int)_statusType).ToString();
 
             if (!(messagePart.Length >= 2))
                 messagePart = "0" + messagePart;
