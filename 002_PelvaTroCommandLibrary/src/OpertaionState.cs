@@ -32,6 +32,10 @@ namespace PelvaTro.CommandLibrary
         /// <summary>
         /// Component is connected (TCP currently)
         /// </summary>
-        Connected = 6
+        Connected = 6,
+        /// <summary>
+        /// Component asked to start, waiting for the answer
+        /// </summary>
+        Starting = 7
     }
 }
