@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using SourceForge.Collections.Generic;
 using System.Drawing;
 using PelvaTro.CommandLibrary;
 using System.Threading;

@@ -57,7 +57,7 @@ namespace NetduinoConsole
 
                 pnlComponentLayout.Controls.Add(componentContainer);
 
-                componentInfo.ComponentControlState = OpertaionState.Disposed;
+                componentInfo.ComponentControlState = OpertaionState.Stopped;
 
                 RefreshConsole();
             }
@@ -153,7 +153,7 @@ namespace NetduinoConsole
 
             _state = OpertaionState.Stopped;
 
-            LogStatus(MessageStatusType.Normal, "Configuration Loaded.");
+            LogStatus(MessageStatusType.Information, "Configuration Loaded.");
 
             return config;
         }
@@ -333,11 +333,11 @@ namespace NetduinoConsole
             btnInitialize.Enabled = (_runnable && !_initialized && (_cmd != null && _cmd.IsConnected));
             mnuInitialize.Enabled = (_runnable && !_initialized && (_cmd != null && _cmd.IsConnected));
 
-            btnStart.Enabled = (_runnable && _initialized && (_cmd != null && _cmd.IsConnected) && (_state != OpertaionState.Started));
-            mnuStart.Enabled = (_runnable && _initialized && (_cmd != null && _cmd.IsConnected) && (_state != OpertaionState.Started));
+            btnStart.Enabled = (_runnable && _initialized && (_cmd != null && _cmd.IsConnected) && (_state != OpertaionState.Running));
+            mnuStart.Enabled = (_runnable && _initialized && (_cmd != null && _cmd.IsConnected) && (_state != OpertaionState.Running));
 
-            btnStop.Enabled = _state == OpertaionState.Started;
-            mnuStop.Enabled = _state == OpertaionState.Started;
+            btnStop.Enabled = _state == OpertaionState.Running;
+            mnuStop.Enabled = _state == OpertaionState.Running;
 
             btnPing.Enabled = (_runnable && (_cmd != null && _cmd.IsConnected));
             mnuPing.Enabled = (_runnable && (_cmd != null && _cmd.IsConnected));
@@ -419,9 +419,9 @@ namespace NetduinoConsole
                     imageKey = "component_disabled";
                 else if (c.ComponentControlState == OpertaionState.Initialized)
                     imageKey = "component_blue";
-                else if (c.ComponentControlState == OpertaionState.Disposed)
+                else if (c.ComponentControlState == OpertaionState.Stopped)
                     imageKey = "component_yellow";
-                else if (c.ComponentControlState == OpertaionState.Started)
+                else if (c.ComponentControlState == OpertaionState.Running)
                     imageKey = "component_green";
                 else if (c.ComponentControlState == OpertaionState.Stopped)
                     imageKey = "component_red";
@@ -544,7 +544,7 @@ namespace NetduinoConsole
                             statusBar.Items[3].ImageKey = "StatusInitialized";
                             statusBar.Items[3].Text = @"Configuration Loaded... Initialized!";
                             break;
-                        case OpertaionState.Started:
+                        case OpertaionState.Running:
                             statusBar.Items[3].ImageKey = "StatusStarted";
                             statusBar.Items[3].Text = @"Configuration Loaded... Running!";
                             break;

@@ -56,7 +56,7 @@ namespace NetduinoConsole
                     ((Control)instance).Enabled = true;
                     // The state is recorded only after Initialize succeeds and the control is
                     // enabled.
-                    info.ComponentControlState = OpertaionState.Initializing;
+                    info.ComponentControlState = OpertaionState.Initialized;
                 }
             }
 
@@ -177,7 +177,7 @@ namespace NetduinoConsole
 
         void Engine_OnControllerResponseReceived(Messaging.ControllerResponse response)
         {
-            if (response.ResponseType == Messaging.ControllerResponseType.ParameterChanged)
+            if (response.ResponseType == Messaging.ControllerResponseType.ValueChangedResponse)
             {
                 IComponentControl icc=null;
                 ComponentInstance instance = null;
@@ -209,11 +209,11 @@ namespace NetduinoConsole
                     // component that failed.
                     errResponse.SourceId = 0;
                     errResponse.MessageContent = "Failed to send Parameter Change notification to component " + (instance != null ? instance.ObjectClassType.ToString() : response.SourceId.ToString()) + ". " + ex.Message;
-                    errResponse.StatusType = MessageStatusType.Error;
+                    errResponse.StatusType = MessageStatusType.Critical;
                     LogMessage(errResponse);
                 }
             }
-            else if (response.ResponseType == Messaging.ControllerResponseType.Execute)
+            else if (response.ResponseType == Messaging.ControllerResponseType.ExecuteResponse)
             {
                 IComponentControl icc = null;
                 ComponentInstance instance = null;
@@ -229,18 +229,18 @@ namespace NetduinoConsole
                     if (parts.Length > 1) value = parts[1];
 
                     icc = ((IComponentControl)instance.ObjectInstance);
-                    icc.ExecuteResponse(name, value, response.StatusType==MessageStatusType.Failure);
+                    icc.ExecuteResponse(name, value, response.StatusType==MessageStatusType.Fail);
                 }
                 catch (Exception ex)
                 {
                     Messaging.ControllerResponse errResponse = new Messaging.ControllerResponse();
                     errResponse.SourceId = 0;
                     errResponse.MessageContent = "Failed to send Execute response notification to component " + (instance != null ? instance.ObjectClassType.ToString() : response.SourceId.ToString()) + ". " + ex.Message;
-                    errResponse.StatusType = MessageStatusType.Error;
+                    errResponse.StatusType = MessageStatusType.Critical;
                     LogMessage(errResponse);
                 }
             }
-            else if (response.ResponseType == Messaging.ControllerResponseType.Info)
+            else if (response.ResponseType == Messaging.ControllerResponseType.QueryResponse)
             {
                 IComponentControl icc = null;
                 ComponentInstance instance = null;
@@ -256,19 +256,19 @@ namespace NetduinoConsole
                     if (parts.Length > 1) value = parts[1];
 
                     icc = ((IComponentControl)instance.ObjectInstance);
-                    icc.ExecuteResponse(name, value, response.StatusType == MessageStatusType.Failure);
+                    icc.ExecuteResponse(name, value, response.StatusType == MessageStatusType.Fail);
                 }
                 catch (Exception ex)
                 {
                     Messaging.ControllerResponse errResponse = new Messaging.ControllerResponse();
                     errResponse.SourceId = 0;
                     errResponse.MessageContent = "Failed to send Execute response notification to component " + (instance != null ? instance.ObjectClassType.ToString() : response.SourceId.ToString()) + ". " + ex.Message;
-                    errResponse.StatusType = MessageStatusType.Error;
+                    errResponse.StatusType = MessageStatusType.Critical;
                     LogMessage(errResponse);
                 }
 
             }
-            else if (response.ResponseType == Messaging.ControllerResponseType.Ping)
+            else if (response.ResponseType == Messaging.ControllerResponseType.PingResponse)
             {
                 DateTime pingResponseTime = DateTime.Now;
                 TimeSpan dt1 = new TimeSpan(pingResponseTime.Ticks);
@@ -278,7 +278,7 @@ namespace NetduinoConsole
                 response.MessageContent += ", " + dt1.Subtract(dt2).Milliseconds.ToString() + "ms";
                 _pinging = false;
             }
-            else if (response.ResponseType == Messaging.ControllerResponseType.StreamStarted)
+            else if (response.ResponseType == Messaging.ControllerResponseType.BeginStreamReponse)
             {
                 try
                 {
@@ -299,7 +299,7 @@ namespace NetduinoConsole
                     Debug.WriteLine(ex.Message);
                 }
             }
-            else if (response.ResponseType == Messaging.ControllerResponseType.StreamProcessing)
+            else if (response.ResponseType == Messaging.ControllerResponseType.ReceiveStreamResponse)
             {
                 try
                 {
@@ -328,7 +328,7 @@ namespace NetduinoConsole
                 // fill the message log. The null-stream return above skips logging as well.
                 return;
             }
-            else if (response.ResponseType == Messaging.ControllerResponseType.StreamCompleted)
+            else if (response.ResponseType == Messaging.ControllerResponseType.EndStreamResponse)
             {
                 try
                 {
@@ -347,7 +347,7 @@ namespace NetduinoConsole
                     Debug.WriteLine(ex.Message);
                 }
             }
-            else if (response.ResponseType == Messaging.ControllerResponseType.StreamCancelled)
+            else if (response.ResponseType == Messaging.ControllerResponseType.CancelStreamResponse)
             {
                 try
                 {
@@ -404,9 +404,9 @@ namespace NetduinoConsole
 
         void Engine_OnCommandMessageSent(object sender, CommandMessage message)
         {
-            // SerialStreaming messages are kept out of the log; stream activity appears in
+            // ContinueStreamCommand messages are kept out of the log; stream activity appears in
             // lvStreamActivity instead.
-            if (message.MessageType != CommandMessageType.SerialStreaming)
+            if (message.MessageType != CommandMessageType.ContinueStreamCommand)
             {
                 ListViewItem li = new ListViewItem();
                 li.ImageKey = "Export";
@@ -493,7 +493,7 @@ namespace NetduinoConsole
             }
             else
             {
-                LogStatus(MessageStatusType.Normal, "Controller Plugins have been initialized.");
+                LogStatus(MessageStatusType.Information, "Controller Plugins have been initialized.");
                 RefreshConsole();
 
                 // Auto-start runs only after a successful initialization; the click handler is
@@ -510,7 +510,7 @@ namespace NetduinoConsole
             }
             else
             {
-                LogStatus(MessageStatusType.Normal, "Controller has been started.");
+                LogStatus(MessageStatusType.Information, "Controller has been started.");
             }
 
             RefreshConsole();
@@ -524,7 +524,7 @@ namespace NetduinoConsole
             }
             else
             {
-                LogStatus(MessageStatusType.Normal, "Controller has been stopped.");
+                LogStatus(MessageStatusType.Information, "Controller has been stopped.");
             }
 
             RefreshConsole();

@@ -2,8 +2,6 @@ using System.Windows.Forms;
 
 using System.IO.Ports;
 
-using CommandLibrary;
-
 namespace NetduinoConsole
 {
 	public partial class frmMain : Form
@@ -13,12 +11,7 @@ namespace NetduinoConsole
         /// <summary>
         /// Other threads must pass these to Invoke, since controls belong to the UI thread.
         /// </summary>
-        public delegate void AddStreamProcess(GlacialComponents.Controls.GLItem Item);
-
         public delegate void RefreshDelegate();
-
-        public delegate void UpdateStreamProcess(GlacialComponents.Controls.GLItem Item); 
-
         #endregion
 
     }

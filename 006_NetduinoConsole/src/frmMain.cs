@@ -130,9 +130,9 @@ namespace NetduinoConsole
             this.Center_DockRight.SplitterDistance = Center_DockRight.Width - Properties.Settings.Default.ComponentWidth - Center_DockRight.SplitterWidth;
             this.pnlComponentLayout.Controls.Clear();
             
-            // Starts in Disposed so RefreshConsole sets the buttons for a project that is not
+            // Starts in Stopped so RefreshConsole sets the buttons for a project that is not
             // running.
-            _state = OpertaionState.Disposed;
+            _state = OpertaionState.Stopped;
             RefreshConsole();
             // Called directly with null arguments to size the list columns once before the form is
             // shown.
@@ -205,7 +205,7 @@ namespace NetduinoConsole
                         break;
                     case DialogResult.Yes:
                         // btnConnect_Click then takes its disconnect branch, which stops the
-                        // controller itself when it is not yet Disposed.
+                        // controller itself when it is not yet Stopped.
                         if (_state == OpertaionState.Running) 
                             btnStop_Click(this, null);
                         Thread.Sleep(500);      // give time for Stop to run before disconnecting
@@ -287,7 +287,7 @@ namespace NetduinoConsole
                 // Save the updated details
                 SaveConfigFile(false);
 
-                if (_state != OpertaionState.Disposed)
+                if (_state != OpertaionState.Stopped)
                 {
                     MessageBox.Show(this, "Settings will not take effect until project is re-initialized", "Apply Settings", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -316,7 +316,7 @@ namespace NetduinoConsole
                 // are started only when every control succeeded.
                 if (!InitializeComponents())
                 {
-                    LogStatus(MessageStatusType.Error, "One or more Component Controls did not initilize. Check the Status Logs for more details.");
+                    LogStatus(MessageStatusType.Critical, "One or more Component Controls did not initilize. Check the Status Logs for more details.");
                     RefreshConsole();
                     return;
                 }
@@ -333,7 +333,7 @@ namespace NetduinoConsole
             }
             catch (Exception ex)
             {
-                LogStatus(MessageStatusType.Error, "Initialization failed. " + ex.Message);
+                LogStatus(MessageStatusType.Critical, "Initialization failed. " + ex.Message);
                 RefreshConsole();
             }
         }
@@ -349,7 +349,7 @@ namespace NetduinoConsole
                 // Plugins are started only when every component control started.
                 if (!StartComponents())
                 {
-                    LogStatus(MessageStatusType.Error, "One or more Component Controls did not start. Check the Status Logs for more details.");
+                    LogStatus(MessageStatusType.Critical, "One or more Component Controls did not start. Check the Status Logs for more details.");
                     RefreshConsole();
                     return;
                 }
@@ -362,7 +362,7 @@ namespace NetduinoConsole
             }
             catch (Exception ex)
             {
-                LogStatus(MessageStatusType.Error, "Start failed. " + ex.Message);
+                LogStatus(MessageStatusType.Critical, "Start failed. " + ex.Message);
                 RefreshConsole();
             }
         }
@@ -380,7 +380,7 @@ namespace NetduinoConsole
                 // engine is left running.
                 if (!StopComponents())
                 {
-                    LogStatus(MessageStatusType.Error, "One or more Component Controls did not stop. Check the Status Logs for more details.");
+                    LogStatus(MessageStatusType.Critical, "One or more Component Controls did not stop. Check the Status Logs for more details.");
                     RefreshConsole();
                     return;
                 }
@@ -393,7 +393,7 @@ namespace NetduinoConsole
             }
             catch (Exception ex)
             {
-                LogStatus(MessageStatusType.Error, "Stop failed. " + ex.Message);
+                LogStatus(MessageStatusType.Critical, "Stop failed. " + ex.Message);
                 RefreshConsole();
             }
         }
@@ -460,15 +460,15 @@ namespace NetduinoConsole
                 {
                     // disconnecting from comm port
                     this.Cursor = Cursors.WaitCursor;
-                    // The controller must reach Disposed before the port is closed. The wait
+                    // The controller must reach Stopped before the port is closed. The wait
                     // allows RequestTimeout seconds, e.g. 5 gives 5000 ms.
-                    if (_state != OpertaionState.Disposed)          // if controller is not disposed, then stop the controller
+                    if (_state != OpertaionState.Stopped)          // if controller is not stopped, then stop the controller
                     {
                         btnStop_Click(this, null);
                         count = Environment.TickCount + Properties.Settings.Default.RequestTimeout * 1000;
                         while (Environment.TickCount < count)
                         {
-                            if(_cmd.EngineState != OpertaionState.Disposed)
+                            if(_cmd.EngineState != OpertaionState.Stopped)
                                 Thread.Sleep(100);
                             else
                                 break;  // if controller caught STOP request in time
@@ -477,7 +477,7 @@ namespace NetduinoConsole
                         }
                         // Returns without a message and leaves the connection open when the engine
                         // has not stopped within the timeout.
-                        if (_cmd.EngineState != OpertaionState.Disposed) return;    //if controller won't stop within timeout, then don't disconnect the comm port
+                        if (_cmd.EngineState != OpertaionState.Stopped) return;    //if controller won't stop within timeout, then don't disconnect the comm port
                     }
 
                     // The disconnect runs on its own thread, so the UI thread only polls

@@ -102,9 +102,9 @@ namespace NetduinoConsole
                 _config.DebugMode = chkDebug.Checked;
                 _config.ConsoleConnectionString = txtConsoleConnectionString.Text;
                 _config.ControllerConnectionString = txtControllerConnectionString.Text;
-                // The connection type written is always AssemblyCall, the same type Create Default
+                // The connection type written is always Serial, the same type Create Default
                 // and Test Connection use.
-                _config.ConnectionType = MessageConnectionType.AssemblyCall;
+                _config.ConnectionType = MessageConnectionType.Serial;
                 _config.ProjectDescription = txtDesciption.Text;
                 // Components are rebuilt in list order, so a drag reorder becomes the stored
                 // order.
@@ -290,8 +290,8 @@ namespace NetduinoConsole
         #region events
         private void lnkCreateDefault_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            IMessaging message = MessagingFactory.CreateInstance(MessageConnectionType.AssemblyCall);
-            // Both boxes get the default string of an AssemblyCall messaging instance. This raises
+            IMessaging message = MessagingFactory.CreateInstance(MessageConnectionType.Serial);
+            // Both boxes get the default string of a Serial messaging instance. This raises
             // TextChanged, which enables Apply and Test Connection.
             txtConsoleConnectionString.Text = message.ConnectionString;
             txtControllerConnectionString.Text = message.ConnectionString;
@@ -301,7 +301,7 @@ namespace NetduinoConsole
         {
             try
             {
-                IMessaging message = MessagingFactory.CreateInstance(MessageConnectionType.AssemblyCall, txtConsoleConnectionString.Text);
+                IMessaging message = MessagingFactory.CreateInstance(MessageConnectionType.Serial, txtConsoleConnectionString.Text);
                 // Connects and disconnects at once. Any exception from creating, connecting or
                 // disconnecting is reported as a failed test.
                 message.Connect();

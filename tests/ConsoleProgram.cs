@@ -1,0 +1,84 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace NetduinoConsole.Tests
+{
+    /// <summary>
+    /// The console started by its own Program.Main on a thread of its own. Work on its windows runs
+    /// on that thread with a time limit; work that opens a modal window is posted, and the window
+    /// is then found and answered.
+    /// </summary>
+    public sealed class ConsoleProgram : IDisposable
+    {
+        private readonly Thread _thread;
+
+        public ConsoleProgram(params string[] args)
+        {
+            _thread = new Thread(() => AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(Board.Bin, "NetduinoConsole.exe"), args));
+            _thread.IsBackground = true;
+            _thread.SetApartmentState(ApartmentState.STA);
+            _thread.Start();
+            Main = (frmMain)WaitForWindow("frmMain");
+            Assert.True(Board.WaitUntil(() => Main.IsHandleCreated && Main.Visible, 20000), "the main window did not show");
+            Do(f => Application.DoEvents());
+        }
+
+        public frmMain Main { get; private set; }
+
+        /// <summary>Runs work on the window's thread and waits for it, failing after the time limit.</summary>
+        public T Do<T>(Func<frmMain, T> work, int timeout = 20000)
+        {
+            IAsyncResult call = Main.BeginInvoke(work, Main);
+            Assert.True(call.AsyncWaitHandle.WaitOne(timeout), "the console did not answer in time (a modal window open?)");
+            return (T)Main.EndInvoke(call);
+        }
+
+        public void Do(Action<frmMain> work, int timeout = 20000)
+        {
+            Do<object>(f => { work(f); return null; }, timeout);
+        }
+
+        /// <summary>Clicks a menu or toolbar item without waiting, for items that open a modal window.</summary>
+        public void Post(string item)
+        {
+            Main.BeginInvoke(new Action(() => Ui.Field<ToolStripItem>(Main, item).PerformClick()));
+        }
+
+        public void Click(string item, int timeout = 20000)
+        {
+            Do(f => Ui.Field<ToolStripItem>(f, item).PerformClick(), timeout);
+        }
+
+        /// <summary>An open window by its name, waited for.</summary>
+        public static Form WaitForWindow(string name, int timeout = 20000)
+        {
+            Form found = null;
+            Assert.True(Board.WaitUntil(() => (found = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.Name == name)) != null, timeout), name + " did not open");
+            return found;
+        }
+
+        /// <summary>Runs work on an open window's thread and waits for it.</summary>
+        public static void On(Form window, Action work, int timeout = 20000)
+        {
+            IAsyncResult call = window.BeginInvoke(work);
+            Assert.True(call.AsyncWaitHandle.WaitOne(timeout), window.Name + " did not answer in time");
+            window.EndInvoke(call);
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Main.BeginInvoke(new Action(() => Main.Dispose()));
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            _thread.Join(10000);
+        }
+    }
+}
