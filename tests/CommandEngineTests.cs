@@ -74,12 +74,12 @@ namespace NetduinoConsole.Tests
             {
                 ComponentInfo component = Component(1, "/elsewhere/PelvaTroControllerLibraryControl.dll", new ComponentParameter("SampleSize", 4, 10, "", false, 1));
                 CommandEngine engine = Connect(board, component);
+                engine.SendSetMessage(this, "Debug", "True");
                 engine.InitializeControllerPlugins();
+                Assert.Equal("SampleSize set to: 4", Expect(ControllerResponseType.SetResponse, 1).MessageContent);
                 Assert.Equal("Initialize True", Event("Initialize"));
                 Assert.Equal(OpertaionState.Initialized, engine.EngineState);
                 Assert.Equal(OpertaionState.Initialized, component.ControllerPluginState);
-                board.Send("0701SampleSize");
-                Assert.Equal("010301SampleSize|4", board.Expect("01"));
             }
         }
 

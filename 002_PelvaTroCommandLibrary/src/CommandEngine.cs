@@ -9,7 +9,9 @@ namespace PelvaTro.CommandLibrary
     /// <summary>
     /// Drives the controller engine on the board for a project: connects through the project's
     /// messaging, loads, initializes, starts and stops the components' controller plugins, sends
-    /// their settings and streams files to the board's SD card.
+    /// their settings and streams files to the board's SD card. Its events are raised on the
+    /// thread that created it (the console's window thread), whatever thread the board's answer
+    /// arrives on.
     /// </summary>
     public class CommandEngine : IDisposable
     {
@@ -49,6 +51,7 @@ namespace PelvaTro.CommandLibrary
         public event StreamProcessAddedEventHandler OnStreamProcessAdded;
 
         private readonly ProjectConfig _config;
+        private readonly SynchronizationContext _context = SynchronizationContext.Current;
         private readonly List<ComponentInstance> _componentInstances = new List<ComponentInstance>();
         private readonly Queue<StreamProcess> _streams = new Queue<StreamProcess>();
         private readonly AutoResetEvent _loadAnswered = new AutoResetEvent(false);
@@ -186,8 +189,7 @@ namespace PelvaTro.CommandLibrary
                 if (!_loadSucceeded)
                 {
                     ReportStatus(MessageStatusType.Warning, "Controller plugin " + component.ControllerPluginLibrary + " of " + component.Alias + (answered ? " was not loaded." : " did not answer the load request."));
-                    if (OnInitializeResponse != null)
-                        OnInitializeResponse(false);
+                    Raise(() => { if (OnInitializeResponse != null) OnInitializeResponse(false); });
                     return;
                 }
 
@@ -296,8 +298,7 @@ namespace PelvaTro.CommandLibrary
             response.StatusType = MessageStatusType.Fail;
             response.SourceId = ENGINE_IDENTIFIER;
             response.MessageContent = stream.ProccessId.ToString() + CONTENT_DELIMITER + "Stream cancelled.";
-            if (OnControllerResponseReceived != null)
-                OnControllerResponseReceived(response);
+            Raise(() => { if (OnControllerResponseReceived != null) OnControllerResponseReceived(response); });
             SendNextStream();
         }
 
@@ -305,8 +306,7 @@ namespace PelvaTro.CommandLibrary
         {
             lock (_streams)
                 _streams.Enqueue(stream);
-            if (OnStreamProcessAdded != null)
-                OnStreamProcessAdded(stream);
+            Raise(() => { if (OnStreamProcessAdded != null) OnStreamProcessAdded(stream); });
             SendNextStream();
         }
 
@@ -443,21 +443,26 @@ namespace PelvaTro.CommandLibrary
                 ReportStatus(MessageStatusType.Critical, ex.Message);
                 return;
             }
-            if (OnCommandMessageSent != null)
-                OnCommandMessageSent(sender, message);
+            Raise(() => { if (OnCommandMessageSent != null) OnCommandMessageSent(sender, message); });
+        }
+
+        private void Raise(Action raise)
+        {
+            if (_context != null)
+                _context.Send(delegate { raise(); }, null);
+            else
+                raise();
         }
 
         private void ReportStatus(MessageStatusType status, string message)
         {
-            if (OnStatusReceived != null)
-                OnStatusReceived(status, message, this);
+            Raise(() => { if (OnStatusReceived != null) OnStatusReceived(status, message, this); });
         }
 
         private void SetState(OpertaionState state)
         {
             _state = state;
-            if (OnStateChanged != null)
-                OnStateChanged(state);
+            Raise(() => { if (OnStateChanged != null) OnStateChanged(state); });
         }
 
         private void Messenger_MessageReceived(ControllerResponse response)
@@ -496,8 +501,7 @@ namespace PelvaTro.CommandLibrary
                     break;
             }
 
-            if (OnControllerResponseReceived != null)
-                OnControllerResponseReceived(response);
+            Raise(() => { if (OnControllerResponseReceived != null) OnControllerResponseReceived(response); });
 
             ContinueStream(response);
         }
@@ -511,8 +515,7 @@ namespace PelvaTro.CommandLibrary
         private void Answer(ControllerResultEventHandler handler, bool success, OpertaionState state)
         {
             SetState(success ? state : OpertaionState.Error);
-            if (handler != null)
-                handler(success);
+            Raise(() => { if (handler != null) handler(success); });
         }
     }
 }
