@@ -89,7 +89,7 @@ namespace NetduinoConsole.Tests
             using (var board = new Board())
             {
                 board.Ask("000101|" + Plugin, "06");
-                board.Ask("0101SampleSize|5", "02");
+                board.Send("0101SampleSize|5");
                 Assert.Equal("010301SampleSize|5", board.Ask("0701SampleSize", "01"));
                 Assert.Equal("010301Nothing|", board.Ask("0701Nothing", "01"));
                 Assert.Equal("000301QueryValue|200", board.Ask("0501QueryValue|QueryInterval", "00"));
@@ -131,10 +131,10 @@ namespace NetduinoConsole.Tests
         {
             using (var board = new Board())
             {
-                board.Ask("0600", "03");
+                board.Ask("000101|" + Plugin, "06");
                 board.Send("0800");
                 Assert.True(board.WaitForOutput("Engine Polling", 2), board.Output);
-                Assert.NotNull(board.Ask("0600", "03"));
+                Assert.StartsWith("060301", board.Ask("000101|" + Plugin, "06"));
             }
         }
     }

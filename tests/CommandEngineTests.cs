@@ -25,6 +25,8 @@ namespace NetduinoConsole.Tests
         {
             var config = new ProjectConfig { ProjectName = "Demo", ConnectionType = MessageConnectionType.Serial, ConsoleConnectionString = "PortName=" + board.ConsolePort };
             config.Components.AddRange(components);
+            // The engine raises its events on the thread it sees, here without a window's context.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             var engine = new CommandEngine(ref config);
             engine.OnControllerResponseReceived += r => _responses.Add(r);
             engine.OnInitializeResponse += ok => _events.Add("Initialize " + ok);

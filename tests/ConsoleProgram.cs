@@ -14,15 +14,14 @@ namespace NetduinoConsole.Tests
     /// </summary>
     public sealed class ConsoleProgram : IDisposable
     {
-        private readonly Thread _thread;
-
         public ConsoleProgram(params string[] args)
         {
-            _thread = new Thread(() => AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(Board.Bin, "NetduinoConsole.exe"), args));
-            _thread.IsBackground = true;
-            _thread.SetApartmentState(ApartmentState.STA);
-            _thread.Start();
-            Main = (frmMain)WaitForWindow("frmMain");
+            Form[] earlier = Application.OpenForms.Cast<Form>().ToArray();
+            var thread = new Thread(() => AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(Board.Bin, "NetduinoConsole.exe"), args));
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Main = (frmMain)WaitForWindow("frmMain", 20000, earlier);
             Assert.True(Board.WaitUntil(() => Main.IsHandleCreated && Main.Visible, 20000), "the main window did not show");
             Do(f => Application.DoEvents());
         }
@@ -54,10 +53,10 @@ namespace NetduinoConsole.Tests
         }
 
         /// <summary>An open window by its name, waited for.</summary>
-        public static Form WaitForWindow(string name, int timeout = 20000)
+        public static Form WaitForWindow(string name, int timeout = 20000, Form[] earlier = null)
         {
             Form found = null;
-            Assert.True(Board.WaitUntil(() => (found = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.Name == name)) != null, timeout), name + " did not open");
+            Assert.True(Board.WaitUntil(() => (found = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.Name == name && (earlier == null || !earlier.Contains(f)))) != null, timeout), name + " did not open");
             return found;
         }
 
@@ -71,14 +70,42 @@ namespace NetduinoConsole.Tests
 
         public void Dispose()
         {
-            try
+            // The board's answers stop first, then the window closes.
+            Do(f =>
             {
-                Main.BeginInvoke(new Action(() => Main.Dispose()));
-            }
-            catch (InvalidOperationException)
-            {
-            }
-            _thread.Join(10000);
+                var engine = Ui.Field<PelvaTro.CommandLibrary.CommandEngine>(f, "_cmd");
+                if (engine != null) engine.Dispose();
+                f.Dispose();
+            });
         }
+    }
+
+    /// <summary>
+    /// One console for the whole run, started by its own Program.Main with a project file and a
+    /// board program on the other end of the cable: Mono's windows live on one thread at a time.
+    /// </summary>
+    public sealed class ConsoleFixture : IDisposable
+    {
+        public ConsoleFixture()
+        {
+            Board = new Board();
+            Project = ConsoleTests.Project(Board.Folder, "PortName=" + Board.ConsolePort);
+            Console = new ConsoleProgram(Project);
+        }
+
+        public Board Board { get; private set; }
+        public string Project { get; private set; }
+        public ConsoleProgram Console { get; private set; }
+
+        public void Dispose()
+        {
+            Console.Dispose();
+            Board.Dispose();
+        }
+    }
+
+    [CollectionDefinition("Console")]
+    public class ConsoleCollection : ICollectionFixture<ConsoleFixture>
+    {
     }
 }

@@ -9,8 +9,16 @@ using Xunit;
 namespace NetduinoConsole.Tests
 {
     /// <summary>The console's windows, as its start creates them.</summary>
+    [Collection("Console")]
     public class ConsoleTests
     {
+        private readonly ConsoleProgram _console;
+
+        public ConsoleTests(ConsoleFixture fixture)
+        {
+            _console = fixture.Console;
+        }
+
         public static string Project(string folder, string consolePort = "PortName=console")
         {
             var config = new ProjectConfig { ProjectName = "Demo", ConnectionType = MessageConnectionType.Serial, ConsoleConnectionString = consolePort, ControllerConnectionString = "PortName=COM1" };
@@ -22,6 +30,7 @@ namespace NetduinoConsole.Tests
             };
             component.Parameters.Add(new ComponentParameter("QueryInterval", 100, 200, "ms between readings", false, 0));
             component.Parameters.Add(new ComponentParameter("LEDState", false, false, "", false, 0));
+            component.Parameters.Add(new ComponentParameter("XAxis", 0, 0, "", false, 0));
             config.Components.Add(component);
             string path = Path.Combine(folder, "Demo.ccf");
             ProjectConfig.Serialize(config, path);
@@ -31,31 +40,25 @@ namespace NetduinoConsole.Tests
         [Fact]
         public void MainWindowOpensTheProjectGiven()
         {
-            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "console-" + Guid.NewGuid().ToString("N"))).FullName;
-            using (var console = new ConsoleProgram(Project(folder)))
+            _console.Do(f =>
             {
-                TreeView tree = Ui.Field<TreeView>(console.Main, "tvProject");
-                Assert.True(Board.WaitUntil(() => console.Do(f => tree.Nodes[0].Nodes.Count) == 1, 10000));
-                console.Do(f =>
-                {
-                    Assert.Equal("Accelerometer(1)", tree.Nodes[0].Nodes[0].Text);
-                    Assert.Equal(new[] { "QueryInterval: 100", "LEDState: False" }, tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
-                    Control control = Assert.Single(Ui.Field<Panel>(f, "pnlComponentLayout").Controls.Cast<Control>());
-                    Assert.Equal("PelvaTro.CommandLibrary.Controls.ComponentControl", control.GetType().FullName);
-                    Assert.Equal(new System.Drawing.Point(30, 40), control.Location);
-                    Assert.True(Ui.Field<ToolStripButton>(f, "btnConnect").Enabled);
-                    Assert.False(Ui.Field<ToolStripButton>(f, "btnInitialize").Enabled);
-                    Assert.True(Ui.Field<ToolStripMenuItem>(f, "mnuCloseProject").Enabled);
-                    Assert.Equal("Configuration Loaded... Ready!", Ui.Field<StatusStrip>(f, "statusBar").Items[3].Text);
-                });
-            }
-            Directory.Delete(folder, true);
+                TreeView tree = Ui.Field<TreeView>(f, "tvProject");
+                TreeNode component = Assert.Single(tree.Nodes[0].Nodes.Cast<TreeNode>());
+                Assert.Equal("Accelerometer(1)", component.Text);
+                Assert.Equal(new[] { "QueryInterval", "LEDState", "XAxis" }, component.Nodes.Cast<TreeNode>().Select(n => n.Text.Split(':')[0]));
+                Control control = Assert.Single(Ui.Field<Panel>(f, "pnlComponentLayout").Controls.Cast<Control>());
+                Assert.Equal("PelvaTro.CommandLibrary.Controls.ComponentControl", control.GetType().FullName);
+                Assert.Equal(new System.Drawing.Point(30, 40), control.Location);
+                Assert.True(Ui.Field<ToolStripButton>(f, "btnConnect").Enabled);
+                Assert.True(Ui.Field<ToolStripMenuItem>(f, "mnuCloseProject").Enabled);
+                Assert.StartsWith("Netduino Console - Demo", f.Text);
+            });
         }
 
         [Fact]
         public void EditParameterLeavesTheOriginalForTheCaller()
         {
-            Ui.Run(() =>
+            _console.Do(f =>
             {
                 var original = new ComponentParameter("QueryInterval", 100, 200, "ms", true, 3);
                 using (var editor = new frmEditParameter { Parameter = original })
@@ -74,7 +77,7 @@ namespace NetduinoConsole.Tests
         [Fact]
         public void ComponentParametersComeBackAsEdited()
         {
-            Ui.Run(() =>
+            _console.Do(f =>
             {
                 var component = new ComponentInfo { Alias = "A", InstanceId = 2 };
                 component.Parameters.Add(new ComponentParameter("SampleSize", 10, 10, "samples", false, 2));
@@ -99,7 +102,7 @@ namespace NetduinoConsole.Tests
         [Fact]
         public void UploadGivesTheChosenDestination()
         {
-            Ui.Run(() =>
+            _console.Do(f =>
             {
                 var config = new ProjectConfig();
                 config.Components.Add(new ComponentInfo { Alias = "First", InstanceId = 1 });

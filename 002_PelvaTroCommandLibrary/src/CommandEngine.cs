@@ -9,9 +9,9 @@ namespace PelvaTro.CommandLibrary
     /// <summary>
     /// Drives the controller engine on the board for a project: connects through the project's
     /// messaging, loads, initializes, starts and stops the components' controller plugins, sends
-    /// their settings and streams files to the board's SD card. Its events are raised on the
-    /// thread that created it (the console's window thread), whatever thread the board's answer
-    /// arrives on.
+    /// their settings and streams files to the board's SD card. Its events are posted, in order,
+    /// to the thread that created it (the console's window thread), whatever thread the board's
+    /// answer arrives on.
     /// </summary>
     public class CommandEngine : IDisposable
     {
@@ -449,7 +449,7 @@ namespace PelvaTro.CommandLibrary
         private void Raise(Action raise)
         {
             if (_context != null)
-                _context.Send(delegate { raise(); }, null);
+                _context.Post(delegate { raise(); }, null);
             else
                 raise();
         }

@@ -526,7 +526,7 @@ namespace PelvaTro.ControllerLibrary
                     Assembly asmbly = System.Reflection.Assembly.Load(assembly);
 
                     Object objectInstance = AppDomain.CurrentDomain.CreateInstanceAndUnwrap(pluginInfo.Assemblyname, PLUGIN_ASSEMBLY_TYPE);
-                    Type objectType = (Type)asmbly.GetType(PLUGIN_ASSEMBLY_TYPE);
+                    Type objectType = objectInstance.GetType();
                     
                     
                     pluginInfo.ObjectClassType = objectType;

@@ -1,0 +1,124 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PelvaTro.CommandLibrary;
+using Xunit;
+
+namespace NetduinoConsole.Tests
+{
+    /// <summary>The console's jobs, from its own start, with the board program on the other end of the cable.</summary>
+    [Collection("Console")]
+    public class ConsoleJobTests
+    {
+        private readonly Board _board;
+        private readonly ConsoleProgram _console;
+
+        public ConsoleJobTests(ConsoleFixture fixture)
+        {
+            _board = fixture.Board;
+            _console = fixture.Console;
+            // Each job starts disconnected, as after the console's start.
+            if (_console.Do(f => Ui.Field<PelvaTro.CommandLibrary.CommandEngine>(f, "_cmd").IsConnected))
+                _console.Click("btnConnect");
+            _console.Click("mnuClearStatus");
+            _console.Click("mnuClearMessages");
+        }
+
+        private static string[] Rows(ConsoleProgram console, string list)
+        {
+            return console.Do(f => Ui.Field<ListView>(f, list).Items.Cast<ListViewItem>()
+                .Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).Where((t, n) => n != 4))).ToArray());
+        }
+
+        private static void Logged(ConsoleProgram console, string list, string row)
+        {
+            Assert.True(Board.WaitUntil(() => Rows(console, list).Any(r => r.Contains(row)), 10000), row + " not in: " + string.Join("\n", Rows(console, list)));
+        }
+
+        [Fact]
+        public void ConnectPingDebugAndDisconnect()
+        {
+            {
+                var board = _board;
+                var console = _console;
+                console.Click("btnConnect");
+                Assert.Contains(Rows(console, "lvMessages"), r => r.StartsWith("PingResponse|Information|Controller Engine|Command Engine|ControllerOperationState: Connected"));
+                Assert.Equal("Connection: Online", console.Do(f => Ui.Field<StatusStrip>(f, "statusBar").Items[0].Text));
+
+                console.Click("btnPing");
+                Assert.Equal(2, Rows(console, "lvMessages").Count(r => r.StartsWith("PingResponse") && r.EndsWith("ms")));
+
+                console.Click("btnDebug");
+                Logged(console, "lvMessages", "SetResponse|Information|Controller Engine|Command Engine|Debug set to: True");
+
+                int polls = board.Output.Split('\n').Count(l => l.Contains("Engine Polling"));
+                console.Click("btnConnect");
+                Assert.False(console.Do(f => Ui.Field<ToolStripButton>(f, "btnPing").Enabled));
+                Assert.True(board.WaitForOutput("Engine Polling", polls + 1), board.Output);
+            }
+        }
+
+        [Fact]
+        public void InitializeStartShowValuesAndStop()
+        {
+            {
+                var board = _board;
+                var console = _console;
+                board.Pin(59, "321");
+                console.Click("btnConnect");
+                console.Click("btnInitialize");
+                Logged(console, "lvLogging", "Controller Plugins have been initialized.");
+                TreeView tree = Ui.Field<TreeView>(console.Main, "tvProject");
+                Assert.Equal("component_blue", console.Do(f => tree.Nodes[0].Nodes[0].ImageKey));
+
+                console.Click("btnStart");
+                Logged(console, "lvLogging", "Controller has been started.");
+                Assert.True(Board.WaitUntil(() => console.Do(f => tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Any(n => n.Text == "XAxis: 321")), 10000));
+                Assert.Equal("component_green", console.Do(f => tree.Nodes[0].Nodes[0].ImageKey));
+                Assert.Equal("Configuration Loaded... Running!", console.Do(f => Ui.Field<StatusStrip>(f, "statusBar").Items[3].Text));
+                var control = console.Do(f => (BaseComponentControl)Ui.Field<Panel>(f, "pnlComponentLayout").Controls[0]);
+                Assert.Equal("321", console.Do(f => control.ComponentParameters["XAxis"].Value));
+
+                console.Click("btnStop");
+                Logged(console, "lvLogging", "Controller has been stopped.");
+                Assert.Equal("Configuration Loaded... Stopped!", console.Do(f => Ui.Field<StatusStrip>(f, "statusBar").Items[3].Text));
+            }
+        }
+
+        [Fact]
+        public void EditedParameterAndLedReachTheBoardWhileRunning()
+        {
+            {
+                var board = _board;
+                var console = _console;
+                console.Click("btnConnect");
+                console.Click("btnDebug");
+                console.Click("btnInitialize");
+                Logged(console, "lvLogging", "Controller Plugins have been initialized.");
+                console.Click("btnStart");
+                Logged(console, "lvLogging", "Controller has been started.");
+
+                TreeView tree = Ui.Field<TreeView>(console.Main, "tvProject");
+                console.Main.BeginInvoke(new Action(() =>
+                {
+                    TreeNode node = tree.Nodes[0].Nodes[0].Nodes[0];
+                    typeof(frmMain).GetMethod("tvProject_NodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(console.Main, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+                }));
+                Form editor = ConsoleProgram.WaitForWindow("frmEditParameter");
+                ConsoleProgram.On(editor, () =>
+                {
+                    Ui.Field<TextBox>(editor, "txtValue").Text = "150";
+                    Ui.Field<Button>(editor, "btnOK").PerformClick();
+                });
+                Logged(console, "lvMessages", "SetResponse|Success|Accelerometer(1)|Accelerometer(1)|QueryInterval set to: 150");
+                Assert.Equal("QueryInterval: 150", console.Do(f => tree.Nodes[0].Nodes[0].Nodes[0].Text));
+
+                console.Do(f => ((CheckBox)Ui.Field<Panel>(f, "pnlComponentLayout").Controls[0].Controls.Find("chkLEDState", false)[0]).Checked = true);
+                Logged(console, "lvMessages", "SetCommand|Request|PelvaTroCommandLibraryControls|Accelerometer(1)|LEDState|True");
+            }
+        }
+    }
+}
