@@ -120,5 +120,62 @@ namespace NetduinoConsole.Tests
                 Logged(console, "lvMessages", "SetCommand|Request|PelvaTroCommandLibraryControls|Accelerometer(1)|LEDState|True");
             }
         }
+    
+        [Fact]
+        public void DeployAndUploadStreamTheFiles()
+        {
+            string library = Path.Combine(Board.Bin, "PelvaTroControllerLibraryControl.dll");
+            File.Delete("/SD/Demo/PelvaTroControllerLibraryControl.dll");
+            _console.Click("btnConnect");
+            _console.Post("mnuDeploy");
+            Form deploy = ConsoleProgram.WaitForWindow("frmDeploySettings");
+            ConsoleProgram.On(deploy, () => Ui.Field<Button>(deploy, "btnSend").PerformClick());
+            Assert.True(Board.WaitUntil(() => File.Exists("/SD/Demo/PelvaTroControllerLibraryControl.dll") && !_console.Do(f => Ui.Field<CommandEngine>(f, "_cmd").IsStreaming), 20000));
+            Assert.Equal(File.ReadAllBytes(library), File.ReadAllBytes("/SD/Demo/PelvaTroControllerLibraryControl.dll"));
+            Assert.Equal("ProjectName:Demo\nProjectDescription:\nDebug:False\nConnectionType:Serial\nConnectionString:PortName=COM1\n", File.ReadAllText("/SD/NetduinoConsole.cfg"));
+
+            string upload = Path.Combine(_board.Folder, "notes.txt");
+            File.WriteAllText(upload, "uploaded");
+            _console.Post("mnuUpload");
+            Form chooser = ConsoleProgram.WaitForWindow("frmUpload");
+            ConsoleProgram.On(chooser, () =>
+            {
+                Ui.Field<ListBox>(chooser, "lstFiles").Items.Add(upload);
+                Ui.Field<RadioButton>(chooser, "rdoPath").Checked = true;
+                Ui.Field<TextBox>(chooser, "txtPath").Text = "\\SD\\Uploads";
+                Ui.Field<Button>(chooser, "btnOK").PerformClick();
+            });
+            Assert.True(Board.WaitUntil(() => File.Exists("/SD/Uploads/notes.txt"), 20000));
+            Assert.Equal("uploaded", File.ReadAllText("/SD/Uploads/notes.txt"));
+
+            var streams = Ui.Field<GlacialComponents.Controls.GlacialList>(_console.Main, "lvStreamActivity");
+            Assert.True(Board.WaitUntil(() => _console.Do(f => streams.Items.Cast<GlacialComponents.Controls.GLItem>().Count(i => i.SubItems[2].Text == " Sent Successfully")) == 3, 10000));
+            _console.Click("mnuClearSentStreams");
+            Assert.Equal(0, _console.Do(f => streams.Items.Count));
+        }
+
+        [Fact]
+        public void LogsClearSortAndExport()
+        {
+            _console.Click("btnConnect");
+            _console.Click("btnPing");
+            string[] messages = Rows(_console, "lvMessages");
+            Assert.Contains(messages, r => r.StartsWith("PingCommand|Request"));
+
+            _console.Do(f => Ui.Field<TabControl>(f, "tabLogging").SelectedIndex = 1);
+            _console.Do(f => typeof(frmMain).GetMethod("lv_ColumnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { Ui.Field<ListView>(f, "lvMessages"), new ColumnClickEventArgs(0) }));
+            Assert.Equal(messages.OrderByDescending(r => r.Split('|')[0], StringComparer.Ordinal).Select(r => r.Split('|')[0]), Rows(_console, "lvMessages").Select(r => r.Split('|')[0]));
+
+            string csv = Path.Combine(_board.Folder, "messages.csv");
+            _console.Post("mnuExportMessages");
+            ConsoleProgram.AnswerFileDialog(Ui.Field<SaveFileDialog>(_console.Main, "dlgSave"), csv);
+            Assert.True(Board.WaitUntil(() => File.Exists(csv), 10000));
+            string[] lines = File.ReadAllLines(csv);
+            Assert.Equal("Type,Status,Source,Destination,Time,Content", lines[0]);
+            Assert.Equal(messages.Length + 1, lines.Length);
+
+            _console.Click("mnuClearMessages");
+            Assert.Empty(Rows(_console, "lvMessages"));
+        }
     }
 }

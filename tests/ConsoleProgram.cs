@@ -60,6 +60,20 @@ namespace NetduinoConsole.Tests
             return found;
         }
 
+        /// <summary>Answers an open file dialog with a path.</summary>
+        public static void AnswerFileDialog(FileDialog dialog, string path)
+        {
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var button = (Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog);
+            var name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog);
+            Assert.True(Board.WaitUntil(() => button.FindForm() != null && button.FindForm().Visible, 20000), "the file dialog did not open");
+            On(button.FindForm(), () =>
+            {
+                name.Text = path;
+                button.PerformClick();
+            });
+        }
+
         /// <summary>Runs work on an open window's thread and waits for it.</summary>
         public static void On(Form window, Action work, int timeout = 20000)
         {
