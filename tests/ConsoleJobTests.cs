@@ -13,11 +13,13 @@ namespace NetduinoConsole.Tests
     public class ConsoleJobTests
     {
         private readonly Board _board;
+        private readonly string _project;
         private readonly ConsoleProgram _console;
 
         public ConsoleJobTests(ConsoleFixture fixture)
         {
             _board = fixture.Board;
+            _project = fixture.Project;
             _console = fixture.Console;
             // Each job starts disconnected, as after the console's start.
             if (_console.Do(f => Ui.Field<PelvaTro.CommandLibrary.CommandEngine>(f, "_cmd").IsConnected))
@@ -176,6 +178,80 @@ namespace NetduinoConsole.Tests
 
             _console.Click("mnuClearMessages");
             Assert.Empty(Rows(_console, "lvMessages"));
+        }
+    
+        [Fact]
+        public void PropertyGridKeepsAliasesUniqueAndNotBlank()
+        {
+            TreeView tree = Ui.Field<TreeView>(_console.Main, "tvProject");
+            PropertyGrid grid = Ui.Field<PropertyGrid>(_console.Main, "pgComponent");
+            _console.Do(f => tree.SelectedNode = tree.Nodes[0].Nodes[0]);
+            ComponentInfo info = _console.Do(f => (ComponentInfo)grid.SelectedObject);
+            Action<string> edit = alias => _console.Main.BeginInvoke(new Action(() =>
+            {
+                GridItem root = grid.SelectedGridItem;
+                while (root.Parent != null) root = root.Parent;
+                GridItem item = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(g => g.Label == "Alias");
+                string old = info.Alias;
+                item.PropertyDescriptor.SetValue(info, alias);
+                typeof(frmMain).GetMethod("pgComponent_PropertyValueChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_console.Main, new object[] { grid, new PropertyValueChangedEventArgs(item, old) });
+            }));
+
+            edit(" ");
+            Assert.Contains("ComponentAlias cannot be blank.", ConsoleProgram.AnswerMessageBox());
+            Assert.Equal("Accelerometer(1)", info.Alias);
+
+            edit("Tilt");
+            Assert.True(Board.WaitUntil(() => _console.Do(f => tree.Nodes[0].Nodes[0].Text) == "Tilt", 10000));
+            Assert.Equal("Tilt", ProjectConfig.DeSerialize(_project).Components[0].Alias);
+            edit("Accelerometer(1)");
+            Assert.True(Board.WaitUntil(() => _console.Do(f => tree.Nodes[0].Nodes[0].Text) == "Accelerometer(1)", 10000));
+        }
+    
+        [Fact]
+        public void LayoutPanelsOptionsAndAbout()
+        {
+            Control control = _console.Do(f => Ui.Field<Panel>(f, "pnlComponentLayout").Controls[0]);
+            MethodInfo unlock = typeof(frmMain).GetMethod("picUnlock_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            Action<string, int> mouse = (name, x) => typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 10, 0) });
+            _console.Do(f =>
+            {
+                unlock.Invoke(f, new object[] { f, EventArgs.Empty });
+                mouse("OnMouseDown", 10);
+                mouse("OnMouseMove", 60);
+                mouse("OnMouseUp", 60);
+                unlock.Invoke(f, new object[] { f, EventArgs.Empty });
+                mouse("OnMouseDown", 10);
+                mouse("OnMouseMove", 60);
+            });
+            Assert.Equal(80, _console.Do(f => control.Left));
+            ComponentInfo saved = ProjectConfig.DeSerialize(_project).Components[0];
+            Assert.Equal(new[] { 80, 40 }, new[] { saved.LocationX, saved.LocationY });
+            _console.Do(f => { control.Left = 30; unlock.Invoke(f, new object[] { f, EventArgs.Empty }); unlock.Invoke(f, new object[] { f, EventArgs.Empty }); });
+
+            _console.Click("mnuProjectExplorer");
+            Assert.True(_console.Do(f => Ui.Field<SplitContainer>(f, "DockLeft_CenterwithDockRight").Panel1Collapsed));
+            _console.Click("mnuProjectExplorer");
+            Assert.False(_console.Do(f => Ui.Field<SplitContainer>(f, "DockLeft_CenterwithDockRight").Panel1Collapsed));
+
+            _console.Post("mnuOptions");
+            Form options = ConsoleProgram.WaitForWindow("frmOptions");
+            ConsoleProgram.On(options, () =>
+            {
+                Ui.Field<NumericUpDown>(options, "numRequestTimeout").Value = 7;
+                Ui.Field<Button>(options, "btnOK").PerformClick();
+            });
+            Assert.True(Board.WaitUntil(() => _console.Do(f => Ui.Field<CommandEngine>(f, "_cmd").RequestTimeout) == 7, 10000));
+
+            _console.Post("mnuAbout");
+            Form about = ConsoleProgram.WaitForWindow("frmAbout");
+            string[] texts = null;
+            ConsoleProgram.On(about, () =>
+            {
+                texts = new[] { Ui.Field<Label>(about, "lblName").Text, Ui.Field<Label>(about, "lblVersion").Text };
+                about.Close();
+            });
+            Assert.Equal(new[] { "NetduinoConsole", "Version 1.0.0.0" }, texts);
         }
     }
 }

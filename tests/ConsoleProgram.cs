@@ -60,6 +60,16 @@ namespace NetduinoConsole.Tests
             return found;
         }
 
+        /// <summary>Answers the message box that opens with its first button and gives its text.</summary>
+        public static string AnswerMessageBox()
+        {
+            Form box = null;
+            Assert.True(Board.WaitUntil(() => (box = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, 20000), "no message box opened");
+            string text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+            On(box, () => ((Button[])box.GetType().GetField("buttons", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box))[0].PerformClick());
+            return text;
+        }
+
         /// <summary>Answers an open file dialog with a path.</summary>
         public static void AnswerFileDialog(FileDialog dialog, string path)
         {
