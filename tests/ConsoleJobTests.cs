@@ -253,5 +253,38 @@ namespace NetduinoConsole.Tests
             });
             Assert.Equal(new[] { "NetduinoConsole", "Version 1.0.0.0" }, texts);
         }
+    
+        [Fact]
+        public void SaveSaveAsOpenRecentAndClose()
+        {
+            string copy = Path.Combine(_board.Folder, "Copy.ccf");
+            Func<string[]> recent = () => _console.Do(f => Ui.Field<ToolStripMenuItem>(f, "mnuRecent").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
+            Action<string> openRecent = path => _console.Do(f => Ui.Field<ToolStripMenuItem>(f, "mnuRecent").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == path).PerformClick());
+            TreeView tree = Ui.Field<TreeView>(_console.Main, "tvProject");
+
+            File.SetLastWriteTime(_project, DateTime.Now.AddMinutes(-5));
+            _console.Click("mnuSave");
+            Assert.True(File.GetLastWriteTime(_project) > DateTime.Now.AddMinutes(-1));
+
+            _console.Post("mnuSaveAs");
+            ConsoleProgram.AnswerFileDialog(Ui.Field<SaveFileDialog>(_console.Main, "dlgSave"), copy);
+            Assert.True(Board.WaitUntil(() => File.Exists(copy), 10000));
+            Assert.Equal("Accelerometer(1)", ProjectConfig.DeSerialize(copy).Components[0].Alias);
+
+            _console.Post("mnuOpen");
+            ConsoleProgram.AnswerFileDialog(Ui.Field<OpenFileDialog>(_console.Main, "dlgOpen"), copy);
+            Assert.True(Board.WaitUntil(() => recent().FirstOrDefault() == copy, 10000));
+
+            _console.Click("mnuCloseProject");
+            Assert.Equal(0, _console.Do(f => tree.Nodes[0].Nodes.Count));
+            Assert.Equal("Netduino Console", _console.Do(f => f.Text));
+
+            openRecent(_project);
+            Assert.Equal(new[] { _project, copy }, recent().Take(2));
+            var history = new RecentHistory { Key = @"HKEY_CURRENT_USER\Software\Netduino Command Console\Config Recent History" };
+            history.Refresh();
+            Assert.Equal(new[] { _project, copy }, history.GetValues().Take(2));
+            Assert.Equal("Accelerometer(1)", _console.Do(f => tree.Nodes[0].Nodes[0].Text));
+        }
     }
 }
