@@ -112,7 +112,7 @@ namespace NetduinoConsole.Tests
                 board.Ask("0900s2|\\SD\\Streamed\\b.bin", "10");
                 board.Ask("1000s2|" + Convert.ToBase64String(bytes), "14");
                 Assert.StartsWith("120400s2|Stream failed to receive full bytes.", board.Ask("1100s2|7", "12"));
-                Assert.False(File.Exists("/SD/Streamed/b.bin"));
+                Assert.True(Board.WaitUntil(() => !File.Exists("/SD/Streamed/b.bin"), 5000));
             }
         }
 

@@ -286,5 +286,64 @@ namespace NetduinoConsole.Tests
             Assert.Equal(new[] { _project, copy }, history.GetValues().Take(2));
             Assert.Equal("Accelerometer(1)", _console.Do(f => tree.Nodes[0].Nodes[0].Text));
         }
+    
+        [Fact]
+        public void NewProjectIsSetUpInProjectSettings()
+        {
+            string path = Path.Combine(_board.Folder, "Robot.ccf");
+            _console.Post("mnuNew");
+            ConsoleProgram.AnswerFileDialog(Ui.Field<SaveFileDialog>(_console.Main, "dlgSave"), path);
+            Form settings = ConsoleProgram.WaitForWindow("frmProjectSettings");
+            Assert.True(File.Exists(path));
+            Action<string> link = name => settings.BeginInvoke(new Action(() =>
+                typeof(frmProjectSettings).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { settings, null })));
+            Func<string, TextBox> box = name => Ui.Field<TextBox>(settings, name);
+
+            ConsoleProgram.On(settings, () =>
+            {
+                box("txtProjectName").Text = "";
+                box("txtDesciption").Text = "A robot";
+                Ui.Field<CheckBox>(settings, "chkDebug").Checked = true;
+            });
+            link("lnkCreateDefault_LinkClicked");
+            ConsoleProgram.On(settings, () => Assert.StartsWith("PortName=COM1;BaudRate=9600", box("txtControllerConnectionString").Text));
+            ConsoleProgram.On(settings, () => box("txtConsoleConnectionString").Text = "PortName=" + Path.Combine(_board.Folder, "nothing"));
+            link("lnkTestConnection_LinkClicked");
+            Assert.StartsWith("Connection Failed.\r\nAn error ocurred opening serial port.", ConsoleProgram.AnswerMessageBox());
+            ConsoleProgram.On(settings, () => box("txtConsoleConnectionString").Text = "PortName=" + _board.ConsolePort);
+            link("lnkTestConnection_LinkClicked");
+            Assert.Equal("Connection Succeeded.", ConsoleProgram.AnswerMessageBox());
+
+            for (int i = 0; i < 2; i++)
+            {
+                link("lnkAddComponent_LinkClicked");
+                ConsoleProgram.AnswerFileDialog(Ui.Field<OpenFileDialog>(settings, "dlgOpen"), Path.Combine(Board.Bin, "PelvaTroCommandLibraryControls.dll"));
+                Form parameters = ConsoleProgram.WaitForWindow("frmComponentParams", 20000, Application.OpenForms.Cast<Form>().Where(f => !f.Visible).ToArray());
+                ConsoleProgram.On(parameters, () =>
+                {
+                    Ui.Field<DataGridView>(parameters, "dgvParameters").Rows.Add("SampleSize", "5", "10", "samples", false);
+                    Ui.Field<Button>(parameters, "btnOK").PerformClick();
+                });
+                Assert.True(Board.WaitUntil(() => !Application.OpenForms.Cast<Form>().ToArray().Contains(parameters), 10000));
+                link("btnBrowsePlugin_Click");
+                ConsoleProgram.AnswerFileDialog(Ui.Field<OpenFileDialog>(settings, "dlgOpen"), Path.Combine(Board.Bin, "PelvaTroControllerLibraryControl.dll"));
+            }
+            link("lnkRemoveComponent_LinkClicked");
+            Assert.Equal("Are you sure you want to remove the selected component?", ConsoleProgram.AnswerMessageBox());
+
+            link("btnApply_Click");
+            Assert.Equal("Settings cannot be saved. Check for highlighted errors and resolve. ", ConsoleProgram.AnswerMessageBox());
+            ConsoleProgram.On(settings, () => box("txtProjectName").Text = "Robot");
+            link("btnApply_Click");
+            Assert.True(Board.WaitUntil(() => !settings.Visible, 10000));
+
+            ProjectConfig saved = ProjectConfig.DeSerialize(path);
+            Assert.Equal(new object[] { "Robot", "A robot", true, "PortName=" + _board.ConsolePort }, new object[] { saved.ProjectName, saved.ProjectDescription, saved.DebugMode, saved.ConsoleConnectionString });
+            ComponentInfo component = Assert.Single(saved.Components);
+            Assert.Equal(new[] { "PelvaTroCommandLibraryControls(1)", Path.Combine(Board.Bin, "PelvaTroControllerLibraryControl.dll"), "SampleSize=5" },
+                new[] { component.Alias, component.ControllerPluginLibrary, component.Parameters[0].Name + "=" + component.Parameters[0].Value });
+
+            _console.Do(f => Ui.Field<ToolStripMenuItem>(f, "mnuRecent").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == _project).PerformClick());
+        }
     }
 }

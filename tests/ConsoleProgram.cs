@@ -67,6 +67,7 @@ namespace NetduinoConsole.Tests
             Assert.True(Board.WaitUntil(() => (box = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, 20000), "no message box opened");
             string text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
             On(box, () => ((Button[])box.GetType().GetField("buttons", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box))[0].PerformClick());
+            Assert.True(Board.WaitUntil(() => !Application.OpenForms.Cast<Form>().ToArray().Contains(box), 20000), "the message box did not close");
             return text;
         }
 
@@ -77,11 +78,13 @@ namespace NetduinoConsole.Tests
             var button = (Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog);
             var name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog);
             Assert.True(Board.WaitUntil(() => button.FindForm() != null && button.FindForm().Visible, 20000), "the file dialog did not open");
-            On(button.FindForm(), () =>
+            Form form = button.FindForm();
+            On(form, () =>
             {
                 name.Text = path;
                 button.PerformClick();
             });
+            Assert.True(Board.WaitUntil(() => !form.Visible, 20000), "the file dialog did not close");
         }
 
         /// <summary>Runs work on an open window's thread and waits for it.</summary>

@@ -228,7 +228,7 @@ namespace NetduinoConsole.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute(".")]
         public string ComponentControlsLocation {
             get {
                 return ((string)(this["ComponentControlsLocation"]));
@@ -240,7 +240,7 @@ namespace NetduinoConsole.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute(".")]
         public string ControllerPluginsLocation {
             get {
                 return ((string)(this["ControllerPluginsLocation"]));
