@@ -9,7 +9,7 @@ namespace NetduinoConsole
         #region Delegates
 
         /// <summary>
-        /// Other threads must pass these to Invoke, since controls belong to the UI thread.
+        /// Other threads must pass this to Invoke, since controls belong to the UI thread.
         /// </summary>
         public delegate void RefreshDelegate();
         #endregion
