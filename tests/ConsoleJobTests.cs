@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -183,8 +184,19 @@ namespace NetduinoConsole.Tests
         [Fact]
         public void PropertyGridKeepsAliasesUniqueAndNotBlank()
         {
+            string two = Path.Combine(_board.Folder, "Two.ccf");
+            ProjectConfig config = ProjectConfig.DeSerialize(_project);
+            ComponentInfo second = ProjectConfig.DeSerialize(_project).Components[0];
+            second.Alias = "Tilt";
+            config.Components.Add(second);
+            ProjectConfig.Serialize(config, two);
+            _console.Post("mnuOpen");
+            ConsoleProgram.AnswerFileDialog(Ui.Field<OpenFileDialog>(_console.Main, "dlgOpen"), two);
+
             TreeView tree = Ui.Field<TreeView>(_console.Main, "tvProject");
             PropertyGrid grid = Ui.Field<PropertyGrid>(_console.Main, "pgComponent");
+            Assert.True(Board.WaitUntil(() => _console.Do(f => Ui.Field<ToolStripMenuItem>(f, "mnuRecent").DropDownItems[0].Text) == two, 10000));
+            Assert.Equal(new[] { "Accelerometer(1)", "Tilt" }, _console.Do(f => tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray()));
             _console.Do(f => tree.SelectedNode = tree.Nodes[0].Nodes[0]);
             ComponentInfo info = _console.Do(f => (ComponentInfo)grid.SelectedObject);
             Action<string> edit = alias => _console.Main.BeginInvoke(new Action(() =>
@@ -199,13 +211,14 @@ namespace NetduinoConsole.Tests
 
             edit(" ");
             Assert.Contains("ComponentAlias cannot be blank.", ConsoleProgram.AnswerMessageBox());
+            edit("Tilt");
+            Assert.Contains("ComponentAlias must be unique", ConsoleProgram.AnswerMessageBox());
             Assert.Equal("Accelerometer(1)", info.Alias);
 
-            edit("Tilt");
-            Assert.True(Board.WaitUntil(() => _console.Do(f => tree.Nodes[0].Nodes[0].Text) == "Tilt", 10000));
-            Assert.Equal("Tilt", ProjectConfig.DeSerialize(_project).Components[0].Alias);
-            edit("Accelerometer(1)");
-            Assert.True(Board.WaitUntil(() => _console.Do(f => tree.Nodes[0].Nodes[0].Text) == "Accelerometer(1)", 10000));
+            edit("Level");
+            Assert.True(Board.WaitUntil(() => _console.Do(f => tree.Nodes[0].Nodes[0].Text) == "Level", 10000));
+            Assert.Equal(new[] { "Level", "Tilt" }, ProjectConfig.DeSerialize(two).Components.Cast<ComponentInfo>().Select(c => c.Alias));
+            _console.Do(f => Ui.Field<ToolStripMenuItem>(f, "mnuRecent").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == _project).PerformClick());
         }
     
         [Fact]
@@ -328,6 +341,19 @@ namespace NetduinoConsole.Tests
                 link("btnBrowsePlugin_Click");
                 ConsoleProgram.AnswerFileDialog(Ui.Field<OpenFileDialog>(settings, "dlgOpen"), Path.Combine(Board.Bin, "PelvaTroControllerLibraryControl.dll"));
             }
+            ListView components = Ui.Field<ListView>(settings, "lvComponents");
+            string[] order = null;
+            ConsoleProgram.On(settings, () =>
+            {
+                // The second row, selected as it was added, is dragged onto the first.
+                var drag = new DragEventArgs(new DataObject(components.Items[1]), 1, 0, 0, DragDropEffects.Move, DragDropEffects.None);
+                typeof(frmProjectSettings).GetMethod("lvComponents_DragEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { components, drag });
+                Point target = components.PointToScreen(components.Items[0].Bounds.Location + new Size(5, 2));
+                typeof(frmProjectSettings).GetMethod("lvComponents_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { components, new DragEventArgs(drag.Data, 1, target.X, target.Y, DragDropEffects.Move, drag.Effect) });
+                order = components.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                components.Items[1].Selected = true;
+            });
+            Assert.Equal(new[] { "PelvaTroCommandLibraryControls(2)", "PelvaTroCommandLibraryControls(1)" }, order);
             link("lnkRemoveComponent_LinkClicked");
             Assert.Equal("Are you sure you want to remove the selected component?", ConsoleProgram.AnswerMessageBox());
 
@@ -340,10 +366,47 @@ namespace NetduinoConsole.Tests
             ProjectConfig saved = ProjectConfig.DeSerialize(path);
             Assert.Equal(new object[] { "Robot", "A robot", true, "PortName=" + _board.ConsolePort }, new object[] { saved.ProjectName, saved.ProjectDescription, saved.DebugMode, saved.ConsoleConnectionString });
             ComponentInfo component = Assert.Single(saved.Components);
-            Assert.Equal(new[] { "PelvaTroCommandLibraryControls(1)", Path.Combine(Board.Bin, "PelvaTroControllerLibraryControl.dll"), "SampleSize=5" },
+            Assert.Equal(new[] { "PelvaTroCommandLibraryControls(2)", Path.Combine(Board.Bin, "PelvaTroControllerLibraryControl.dll"), "SampleSize=5" },
                 new[] { component.Alias, component.ControllerPluginLibrary, component.Parameters[0].Name + "=" + component.Parameters[0].Value });
 
             _console.Do(f => Ui.Field<ToolStripMenuItem>(f, "mnuRecent").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == _project).PerformClick());
+        }
+    
+        [Fact]
+        public void WindowPlacementAndPanelSizesComeBackOnTheNextStart()
+        {
+            Func<frmMain, int[]> layout = f => new[] { f.Left, f.Top, f.Width, f.Height,
+                Ui.Field<SplitContainer>(f, "DockLeft_CenterwithDockRight").Panel1.Width, Ui.Field<SplitContainer>(f, "Center_DockRight").Panel2.Width,
+                Ui.Field<SplitContainer>(f, "ContainerMainUpperLower").Panel2.Height, Ui.Field<TabControl>(f, "tabLogging").SelectedIndex,
+                Ui.Field<SplitContainer>(f, "DockRight").Panel2Collapsed ? 1 : 0 };
+            Action<frmMain, string> handle = (f, name) => typeof(frmMain).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, null });
+            object settings = typeof(frmMain).Assembly.GetType("NetduinoConsole.Properties.Settings").GetProperty("Default").GetValue(null);
+            int[] before = _console.Do(f =>
+            {
+                f.SetBounds(40, 30, 1000, 700);
+                Ui.Field<SplitContainer>(f, "DockLeft_CenterwithDockRight").SplitterDistance = 190;
+                Ui.Field<SplitContainer>(f, "Center_DockRight").SplitterDistance = 500;
+                Ui.Field<SplitContainer>(f, "ContainerMainUpperLower").SplitterDistance = 400;
+                Ui.Field<TabControl>(f, "tabLogging").SelectedIndex = 1;
+                if (Ui.Field<ToolStripMenuItem>(f, "mnuStreamActivity").Checked)
+                    Ui.Field<ToolStripItem>(f, "mnuStreamActivity").PerformClick();
+                return layout(f);
+            });
+            Assert.Equal(1, before[8]);
+
+            // What closing saves, a start reads back from the settings file. (Under Mono a second
+            // Application.Run in this process may never get its quit message, so the window's own
+            // close and load handlers stand for the restart.)
+            _console.Do(f =>
+            {
+                handle(f, "frmMain_FormClosed");
+                f.SetBounds(0, 0, 800, 600);
+                Ui.Field<ToolStripItem>(f, "mnuStreamActivity").PerformClick();
+                settings.GetType().GetMethod("Reload").Invoke(settings, null);
+                handle(f, "frmMain_Load");
+            });
+            Assert.Equal(before, _console.Do(layout));
+            _console.Click("mnuStreamActivity");
         }
     }
 }

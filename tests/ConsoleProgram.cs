@@ -115,6 +115,9 @@ namespace NetduinoConsole.Tests
     {
         public ConsoleFixture()
         {
+            // Mono's file dialogs open in the folder last used, else on the desktop, and refuse a
+            // typed path while the folder they show is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             Board = new Board();
             Project = ConsoleTests.Project(Board.Folder, "PortName=" + Board.ConsolePort);
             Console = new ConsoleProgram(Project);

@@ -135,8 +135,10 @@ namespace NetduinoConsole
             _runnable = true;
             _configLoaded = true;
 
-            // Controls from the previous project are removed before the new components get ids.
+            // Controls and tree nodes from the previous project are removed before the new
+            // components get ids, which start again at 1 and would match the old nodes.
             pnlComponentLayout.Controls.Clear();
+            tvProject.Nodes[0].Nodes.Clear();
 
             _history.Add(configPath);
             _history.Save();

@@ -690,11 +690,13 @@ namespace NetduinoConsole
             }
 
             // Clones are inserted because an item that is still in a ListView cannot be inserted
-            // into one again.
+            // into one again. A clone does not stay selected (Mono copies the selection), so only
+            // the originals are removed below.
             List<ListViewItem> insertingItems = new List<ListViewItem>(lvComponents.SelectedItems.Count);
             foreach (ListViewItem item in lvComponents.SelectedItems)
             {
                 insertingItems.Add((ListViewItem)item.Clone());
+                insertingItems[insertingItems.Count - 1].Selected = false;
             }
 
             // Inserting in reverse at one fixed index keeps the inserted rows in their original
