@@ -23,6 +23,7 @@ namespace NetduinoConsole.Tests
         private readonly StringBuilder _output = new StringBuilder();
         private readonly BlockingCollection<string> _lines = new BlockingCollection<string>();
         private readonly Process _socat;
+        private readonly string _programFile;
         private Process _program;
         private SerialPort _port;
         private string _pending = "";
@@ -38,8 +39,19 @@ namespace NetduinoConsole.Tests
                 File.WriteAllText(Settings, "ProjectName:Demo\nConnectionType:Serial\nConnectionString:PortName=COM1\nDebug:False\n");
             else
                 File.Delete(Settings);
-            _program = Run("mono", Path.Combine(Bin, program));
+            _programFile = Path.Combine(Bin, program);
+            _program = Run("mono", _programFile);
             if (settings) Assert.True(WaitForOutput("Engine Polling", 1), Output);
+        }
+
+        /// <summary>Stops the board program and starts it again on what the card holds now.</summary>
+        public void Restart()
+        {
+            int polls = Occurrences(Output, "Engine Polling");
+            _program.Kill();
+            _program.WaitForExit(5000);
+            _program = Run("mono", _programFile);
+            Assert.True(WaitForOutput("Engine Polling", polls + 1), Output);
         }
 
         public string ConsolePort

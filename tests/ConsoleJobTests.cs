@@ -129,32 +129,70 @@ namespace NetduinoConsole.Tests
         {
             string library = Path.Combine(Board.Bin, "PelvaTroControllerLibraryControl.dll");
             File.Delete("/SD/Demo/PelvaTroControllerLibraryControl.dll");
+            File.Delete(Board.Settings);
             _console.Click("btnConnect");
             _console.Post("mnuDeploy");
             Form deploy = ConsoleProgram.WaitForWindow("frmDeploySettings");
             ConsoleProgram.On(deploy, () => Ui.Field<Button>(deploy, "btnSend").PerformClick());
             Assert.True(Board.WaitUntil(() => File.Exists("/SD/Demo/PelvaTroControllerLibraryControl.dll") && !_console.Do(f => Ui.Field<CommandEngine>(f, "_cmd").IsStreaming), 20000));
             Assert.Equal(File.ReadAllBytes(library), File.ReadAllBytes("/SD/Demo/PelvaTroControllerLibraryControl.dll"));
-            Assert.Equal("ProjectName:Demo\nProjectDescription:\nDebug:False\nConnectionType:Serial\nConnectionString:PortName=COM1\n", File.ReadAllText("/SD/NetduinoConsole.cfg"));
+            Assert.Equal("ProjectName:Demo\nProjectDescription:\nDebug:False\nConnectionType:Serial\nConnectionString:PortName=COM1\n", File.ReadAllText(Board.Settings));
 
-            string upload = Path.Combine(_board.Folder, "notes.txt");
-            File.WriteAllText(upload, "uploaded");
-            _console.Post("mnuUpload");
-            Form chooser = ConsoleProgram.WaitForWindow("frmUpload");
-            ConsoleProgram.On(chooser, () =>
+            // Files to a path, then a long one to the component's plugin folder.
+            string notes = Path.Combine(_board.Folder, "notes.txt"), big = Path.Combine(_board.Folder, "big.bin");
+            File.WriteAllText(notes, "uploaded");
+            File.WriteAllBytes(big, new byte[400000]);
+            File.Delete("/SD/Uploads/notes.txt");
+            Action<string, bool> upload = (file, toPlugin) =>
             {
-                Ui.Field<ListBox>(chooser, "lstFiles").Items.Add(upload);
-                Ui.Field<RadioButton>(chooser, "rdoPath").Checked = true;
-                Ui.Field<TextBox>(chooser, "txtPath").Text = "\\SD\\Uploads";
-                Ui.Field<Button>(chooser, "btnOK").PerformClick();
-            });
+                _console.Post("mnuUpload");
+                Form chooser = ConsoleProgram.WaitForWindow("frmUpload");
+                ConsoleProgram.On(chooser, () =>
+                {
+                    Ui.Field<ListBox>(chooser, "lstFiles").Items.Add(file);
+                    Ui.Field<RadioButton>(chooser, toPlugin ? "rdoControllerPlugin" : "rdoPath").Checked = true;
+                    Ui.Field<TextBox>(chooser, "txtPath").Text = "\\SD\\Uploads";
+                    Ui.Field<Button>(chooser, "btnOK").PerformClick();
+                });
+            };
+            upload(notes, false);
             Assert.True(Board.WaitUntil(() => File.Exists("/SD/Uploads/notes.txt"), 20000));
             Assert.Equal("uploaded", File.ReadAllText("/SD/Uploads/notes.txt"));
+            upload(big, true);
 
+            // The stream list's menu, on the row of a file, as the user opens it there.
             var streams = Ui.Field<GlacialComponents.Controls.GlacialList>(_console.Main, "lvStreamActivity");
-            Assert.True(Board.WaitUntil(() => _console.Do(f => streams.Items.Cast<GlacialComponents.Controls.GLItem>().Count(i => i.SubItems[2].Text == " Sent Successfully")) == 3, 10000));
+            Func<string[]> rows = () => _console.Do(f => streams.Items.Cast<GlacialComponents.Controls.GLItem>().Select(i => i.Text + ":" + i.SubItems[2].Text).ToArray());
+            Func<string, string[], string[]> menu = (file, clicks) => _console.Do(f =>
+            {
+                streams.SelectedItems.Clear();
+                streams.SelectedItems.Add(streams.Items.Cast<GlacialComponents.Controls.GLItem>().Last(i => i.Text == file));
+                typeof(frmMain).GetMethod("cmnuStreamActivity_Opening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, new System.ComponentModel.CancelEventArgs() });
+                string[] enabled = Ui.Field<ContextMenuStrip>(f, "cmnuStreamActivity").Items.OfType<ToolStripMenuItem>().Where(i => i.Enabled).Select(i => i.Name).ToArray();
+                foreach (string item in clicks) Ui.Field<ToolStripItem>(f, item).PerformClick();
+                return enabled;
+            });
+            Assert.True(Board.WaitUntil(() => rows().Contains("big.bin: Sending..."), 10000), string.Join("\n", rows()));
+            Assert.Equal(new[] { "mnuCancelStream", "mnuClearSentStreams", "mnuClearNonPendingStreams" }, menu("big.bin", new[] { "mnuCancelStream" }));
+            Assert.True(Board.WaitUntil(() => rows().Contains("big.bin: Cancelled"), 10000), string.Join("\n", rows()));
+            menu("big.bin", new[] { "mnuClearSelectedStream" });
+            Assert.DoesNotContain("big.bin: Cancelled", rows());
+
+            // A sent file is sent again; while it waits, every other row is cleared.
+            File.Delete("/SD/Uploads/notes.txt");
+            Assert.Contains("mnuResendStream", menu("notes.txt", new[] { "mnuResendStream", "mnuClearNonPendingStreams" }));
+            Assert.True(Board.WaitUntil(() => rows().SequenceEqual(new[] { "notes.txt: Sent Successfully" }), 10000), string.Join("\n", rows()));
+            Assert.Equal("uploaded", File.ReadAllText("/SD/Uploads/notes.txt"));
+            Assert.InRange(new FileInfo("/SD/Demo/big.bin").Length, 1, 399999);
             _console.Click("mnuClearSentStreams");
-            Assert.Equal(0, _console.Do(f => streams.Items.Count));
+            Assert.Empty(rows());
+
+            // The board started again runs the project deployed to it.
+            _board.Restart();
+            _console.Click("btnConnect");
+            _console.Click("btnConnect");
+            _console.Click("btnInitialize");
+            Logged(_console, "lvLogging", "Controller Plugins have been initialized.");
         }
 
         [Fact]

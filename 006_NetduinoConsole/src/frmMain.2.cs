@@ -403,9 +403,9 @@ namespace NetduinoConsole
         {
             // Resend and clear-selected stay disabled while the selected row is queued or sending;
             // cancel is offered only while it is sending.
-            mnuResendStream.Enabled = _cmd != null && _cmd.IsConnected && lvStreamActivity.SelectedItems.Count > 0 && ((GLItem)lvStreamActivity.SelectedItems[0]).SubItems[2].Text != " Queued" && ((GLItem)lvStreamActivity.SelectedItems[0]).SubItems[2].Text != "Sending...";
+            mnuResendStream.Enabled = _cmd != null && _cmd.IsConnected && lvStreamActivity.SelectedItems.Count > 0 && ((GLItem)lvStreamActivity.SelectedItems[0]).SubItems[2].Text != " Queued" && ((GLItem)lvStreamActivity.SelectedItems[0]).SubItems[2].Text != " Sending...";
             mnuCancelStream.Enabled = _cmd != null && _cmd.IsConnected && lvStreamActivity.SelectedItems.Count > 0 && ((GLItem)lvStreamActivity.SelectedItems[0]).SubItems[2].Text == " Sending...";
-            mnuClearSelectedStream.Enabled = _cmd != null && _cmd.IsConnected && lvStreamActivity.SelectedItems.Count > 0 && ((GLItem)lvStreamActivity.SelectedItems[0]).SubItems[2].Text != " Queued" && ((GLItem)lvStreamActivity.SelectedItems[0]).SubItems[2].Text != "Sending...";
+            mnuClearSelectedStream.Enabled = _cmd != null && _cmd.IsConnected && lvStreamActivity.SelectedItems.Count > 0 && ((GLItem)lvStreamActivity.SelectedItems[0]).SubItems[2].Text != " Queued" && ((GLItem)lvStreamActivity.SelectedItems[0]).SubItems[2].Text != " Sending...";
             mnuClearSentStreams.Enabled = _cmd != null && _cmd.IsConnected && lvStreamActivity.Items.Count > 0;
             mnuClearNonPendingStreams.Enabled = _cmd != null && _cmd.IsConnected && lvStreamActivity.Items.Count > 0;
         }
