@@ -60,6 +60,26 @@ namespace NetduinoConsole.Tests
                 console.Click("btnConnect");
                 Assert.False(console.Do(f => Ui.Field<ToolStripButton>(f, "btnPing").Enabled));
                 Assert.True(board.WaitForOutput("Engine Polling", polls + 1), board.Output);
+
+                // With AutoInit and AutoStart chosen in Options, connecting also initializes and starts.
+                Action<bool> auto = on =>
+                {
+                    console.Post("mnuOptions");
+                    Form options = ConsoleProgram.WaitForWindow("frmOptions");
+                    ConsoleProgram.On(options, () =>
+                    {
+                        Ui.Field<CheckBox>(options, "chkAutoInit").Checked = on;
+                        Ui.Field<CheckBox>(options, "chkAutoStart").Checked = on;
+                        Ui.Field<Button>(options, "btnOK").PerformClick();
+                    });
+                    Assert.True(Board.WaitUntil(() => !Application.OpenForms.Cast<Form>().ToArray().Contains(options), 10000));
+                };
+                auto(true);
+                console.Click("btnConnect");
+                Logged(console, "lvLogging", "Controller has been started.");
+                auto(false);
+                console.Click("btnStop");
+                Logged(console, "lvLogging", "Controller has been stopped.");
             }
         }
 
@@ -172,7 +192,8 @@ namespace NetduinoConsole.Tests
                 foreach (string item in clicks) Ui.Field<ToolStripItem>(f, item).PerformClick();
                 return enabled;
             });
-            Assert.True(Board.WaitUntil(() => rows().Contains("big.bin: Sending..."), 10000), string.Join("\n", rows()));
+            Func<string, int> progress = file => _console.Do(f => ((ProgressBar)streams.Items.Cast<GlacialComponents.Controls.GLItem>().Last(i => i.Text == file).SubItems[1].Control).Value);
+            Assert.True(Board.WaitUntil(() => rows().Contains("big.bin: Sending...") && progress("big.bin") > 0, 10000), string.Join("\n", rows()));
             Assert.Equal(new[] { "mnuCancelStream", "mnuClearSentStreams", "mnuClearNonPendingStreams" }, menu("big.bin", new[] { "mnuCancelStream" }));
             Assert.True(Board.WaitUntil(() => rows().Contains("big.bin: Cancelled"), 10000), string.Join("\n", rows()));
             menu("big.bin", new[] { "mnuClearSelectedStream" });
@@ -183,6 +204,7 @@ namespace NetduinoConsole.Tests
             Assert.Contains("mnuResendStream", menu("notes.txt", new[] { "mnuResendStream", "mnuClearNonPendingStreams" }));
             Assert.True(Board.WaitUntil(() => rows().SequenceEqual(new[] { "notes.txt: Sent Successfully" }), 10000), string.Join("\n", rows()));
             Assert.Equal("uploaded", File.ReadAllText("/SD/Uploads/notes.txt"));
+            Assert.Equal(8, progress("notes.txt"));
             Assert.InRange(new FileInfo("/SD/Demo/big.bin").Length, 1, 399999);
             _console.Click("mnuClearSentStreams");
             Assert.Empty(rows());
@@ -395,9 +417,20 @@ namespace NetduinoConsole.Tests
             link("lnkRemoveComponent_LinkClicked");
             Assert.Equal("Are you sure you want to remove the selected component?", ConsoleProgram.AnswerMessageBox());
 
+            ConsoleProgram.On(settings, () =>
+            {
+                components.Items[0].Selected = true;
+                box("txtAlias").Text = "";
+            });
             link("btnApply_Click");
             Assert.Equal("Settings cannot be saved. Check for highlighted errors and resolve. ", ConsoleProgram.AnswerMessageBox());
-            ConsoleProgram.On(settings, () => box("txtProjectName").Text = "Robot");
+            ConsoleProgram.On(settings, () =>
+            {
+                var errors = Ui.Field<ErrorProvider>(settings, "epSettings");
+                Assert.Equal(new[] { "Project name cannot be blank.", "Component Alias cannot be blank." }, new[] { errors.GetError(box("txtProjectName")), errors.GetError(box("txtAlias")) });
+                box("txtProjectName").Text = "Robot";
+                box("txtAlias").Text = "PelvaTroCommandLibraryControls(2)";
+            });
             link("btnApply_Click");
             Assert.True(Board.WaitUntil(() => !settings.Visible, 10000));
 
