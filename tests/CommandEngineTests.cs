@@ -139,6 +139,45 @@ namespace NetduinoConsole.Tests
             }
         }
 
+        /// <summary>A window's context that runs what is posted to it only when the test says so.</summary>
+        private sealed class HeldContext : System.Threading.SynchronizationContext
+        {
+            public readonly BlockingCollection<Action> Posted = new BlockingCollection<Action>();
+
+            public override void Post(System.Threading.SendOrPostCallback callback, object state)
+            {
+                Posted.Add(() => callback(state));
+            }
+        }
+
+        [Fact]
+        public void StreamSendsTheNextPacketOnlyOnceTheConsoleTookTheAnswer()
+        {
+            // The console's handlers call DoEvents: packets sent ahead of it would nest each
+            // answer inside the last one until the stack runs out.
+            using (var board = new Board())
+            {
+                var context = new HeldContext();
+                var config = new ProjectConfig { ProjectName = "Demo", ConnectionType = MessageConnectionType.Serial, ConsoleConnectionString = "PortName=" + board.ConsolePort };
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+                var engine = new CommandEngine(ref config);
+                System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+                engine.Connect();
+                engine.StreamMaxPacketSize = 7;
+                File.Delete("/SD/Streamed/held.bin");
+                engine.SendFile(new byte[50], "\\SD\\Streamed\\held.bin");
+                System.Threading.Thread.Sleep(1000);
+                Assert.Equal(0, new FileInfo("/SD/Streamed/held.bin").Length);
+
+                Action next;
+                while (engine.IsStreaming && context.Posted.TryTake(out next, 5000))
+                    next();
+                Assert.False(engine.IsStreaming);
+                Assert.Equal(50, new FileInfo("/SD/Streamed/held.bin").Length);
+                engine.Dispose();
+            }
+        }
+
         [Fact]
         public void FilesStreamToTheCard()
         {

@@ -175,14 +175,14 @@ namespace NetduinoConsole.Tests
                     Ui.Field<Button>(chooser, "btnOK").PerformClick();
                 });
             };
+            var streams = Ui.Field<GlacialComponents.Controls.GlacialList>(_console.Main, "lvStreamActivity");
+            Func<string[]> rows = () => _console.Do(f => streams.Items.Cast<GlacialComponents.Controls.GLItem>().Select(i => i.Text + ":" + i.SubItems[2].Text).ToArray());
             upload(notes, false);
-            Assert.True(Board.WaitUntil(() => File.Exists("/SD/Uploads/notes.txt"), 20000));
+            Assert.True(Board.WaitUntil(() => rows().Contains("notes.txt: Sent Successfully"), 20000), string.Join("\n", rows()));
             Assert.Equal("uploaded", File.ReadAllText("/SD/Uploads/notes.txt"));
             upload(big, true);
 
             // The stream list's menu, on the row of a file, as the user opens it there.
-            var streams = Ui.Field<GlacialComponents.Controls.GlacialList>(_console.Main, "lvStreamActivity");
-            Func<string[]> rows = () => _console.Do(f => streams.Items.Cast<GlacialComponents.Controls.GLItem>().Select(i => i.Text + ":" + i.SubItems[2].Text).ToArray());
             Func<string, string[], string[]> menu = (file, clicks) => _console.Do(f =>
             {
                 streams.SelectedItems.Clear();

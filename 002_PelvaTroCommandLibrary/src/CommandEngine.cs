@@ -501,9 +501,13 @@ namespace PelvaTro.CommandLibrary
                     break;
             }
 
-            Raise(() => { if (OnControllerResponseReceived != null) OnControllerResponseReceived(response); });
-
-            ContinueStream(response);
+            // The next packet goes out once the console has handled this answer: its handlers
+            // call DoEvents, which would otherwise take each next answer inside the last one.
+            Raise(() =>
+            {
+                if (OnControllerResponseReceived != null) OnControllerResponseReceived(response);
+                ContinueStream(response);
+            });
         }
 
         private static void SetPluginState(ComponentInfo component, bool success, OpertaionState state)
