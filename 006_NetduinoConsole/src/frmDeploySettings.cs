@@ -6,22 +6,19 @@ using PelvaTro.CommandLibrary;
 namespace NetduinoConsole
 {
     /// <summary>
-    /// Shows what Deploy writes to the controller's SD card: the settings file and each
-    /// component's controller plugin library. Sending is offered only when the caller can stream.
+    /// Shows what Deploy writes to the controller's SD card: the settings file with the lines the
+    /// caller built and each component's controller plugin library. Sending is offered only when
+    /// the caller can stream.
     /// </summary>
     public partial class frmDeploySettings : Form
     {
-        public frmDeploySettings(ProjectConfig config, bool canStream)
+        public frmDeploySettings(ProjectConfig config, string settings, bool canStream)
         {
             InitializeComponent();
             string projectFolder = "\\SD\\" + config.ProjectName + "\\";
-            txtFiles.Lines = new string[] {
-                "\\SD\\NetduinoConsole.cfg",
-                "    ProjectName:" + config.ProjectName,
-                "    ProjectDescription:" + config.ProjectDescription,
-                "    Debug:" + config.DebugMode.ToString(),
-                "    ConnectionType:" + config.ConnectionType.ToString(),
-                "    ConnectionString:" + config.ControllerConnectionString };
+            txtFiles.Text = "\\SD\\NetduinoConsole.cfg";
+            foreach (string line in settings.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
+                txtFiles.AppendText(Environment.NewLine + "    " + line);
             foreach (ComponentInfo component in config.Components)
                 txtFiles.AppendText(Environment.NewLine + projectFolder + Path.GetFileName(component.ControllerPluginLibrary) + "    (" + component.ControllerPluginLibrary + ")");
             btnSend.Enabled = canStream;
