@@ -64,13 +64,11 @@ namespace NetduinoConsole.Tests
                 // With AutoInit and AutoStart chosen in Options, connecting also initializes and starts.
                 Action<bool> auto = on =>
                 {
-                    console.Post("mnuOptions");
-                    Form options = ConsoleProgram.WaitForWindow("frmOptions");
-                    ConsoleProgram.On(options, () =>
+                    Form options = console.Open("mnuOptions", "frmOptions", window =>
                     {
-                        Ui.Field<CheckBox>(options, "chkAutoInit").Checked = on;
-                        Ui.Field<CheckBox>(options, "chkAutoStart").Checked = on;
-                        Ui.Field<Button>(options, "btnOK").PerformClick();
+                        Ui.Field<CheckBox>(window, "chkAutoInit").Checked = on;
+                        Ui.Field<CheckBox>(window, "chkAutoStart").Checked = on;
+                        Ui.Field<Button>(window, "btnOK").PerformClick();
                     });
                     Assert.True(Board.WaitUntil(() => !Application.OpenForms.Cast<Form>().ToArray().Contains(options), 10000));
                 };
@@ -151,9 +149,7 @@ namespace NetduinoConsole.Tests
             File.Delete("/SD/Demo/PelvaTroControllerLibraryControl.dll");
             File.Delete(Board.Settings);
             _console.Click("btnConnect");
-            _console.Post("mnuDeploy");
-            Form deploy = ConsoleProgram.WaitForWindow("frmDeploySettings");
-            ConsoleProgram.On(deploy, () => Ui.Field<Button>(deploy, "btnSend").PerformClick());
+            _console.Open("mnuDeploy", "frmDeploySettings", deploy => Ui.Field<Button>(deploy, "btnSend").PerformClick());
             Assert.True(Board.WaitUntil(() => File.Exists("/SD/Demo/PelvaTroControllerLibraryControl.dll") && !_console.Do(f => Ui.Field<CommandEngine>(f, "_cmd").IsStreaming), 20000));
             Assert.Equal(File.ReadAllBytes(library), File.ReadAllBytes("/SD/Demo/PelvaTroControllerLibraryControl.dll"));
             Assert.Equal("ProjectName:Demo\nProjectDescription:\nDebug:False\nConnectionType:Serial\nConnectionString:PortName=COM1\n", File.ReadAllText(Board.Settings));
@@ -165,9 +161,7 @@ namespace NetduinoConsole.Tests
             File.Delete("/SD/Uploads/notes.txt");
             Action<string, bool> upload = (file, toPlugin) =>
             {
-                _console.Post("mnuUpload");
-                Form chooser = ConsoleProgram.WaitForWindow("frmUpload");
-                ConsoleProgram.On(chooser, () =>
+                _console.Open("mnuUpload", "frmUpload", chooser =>
                 {
                     Ui.Field<ListBox>(chooser, "lstFiles").Items.Add(file);
                     Ui.Field<RadioButton>(chooser, toPlugin ? "rdoControllerPlugin" : "rdoPath").Checked = true;
@@ -307,19 +301,15 @@ namespace NetduinoConsole.Tests
             _console.Click("mnuProjectExplorer");
             Assert.False(_console.Do(f => Ui.Field<SplitContainer>(f, "DockLeft_CenterwithDockRight").Panel1Collapsed));
 
-            _console.Post("mnuOptions");
-            Form options = ConsoleProgram.WaitForWindow("frmOptions");
-            ConsoleProgram.On(options, () =>
+            _console.Open("mnuOptions", "frmOptions", options =>
             {
                 Ui.Field<NumericUpDown>(options, "numRequestTimeout").Value = 7;
                 Ui.Field<Button>(options, "btnOK").PerformClick();
             });
             Assert.True(Board.WaitUntil(() => _console.Do(f => Ui.Field<CommandEngine>(f, "_cmd").RequestTimeout) == 7, 10000));
 
-            _console.Post("mnuAbout");
-            Form about = ConsoleProgram.WaitForWindow("frmAbout");
             string[] texts = null;
-            ConsoleProgram.On(about, () =>
+            _console.Open("mnuAbout", "frmAbout", about =>
             {
                 texts = new[] { Ui.Field<Label>(about, "lblName").Text, Ui.Field<Label>(about, "lblVersion").Text };
                 about.Close();

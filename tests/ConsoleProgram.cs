@@ -47,6 +47,15 @@ namespace NetduinoConsole.Tests
             Main.BeginInvoke(new Action(() => Ui.Field<ToolStripItem>(Main, item).PerformClick()));
         }
 
+        /// <summary>Clicks an item that opens a modal window, then works on that window on its thread.</summary>
+        public Form Open(string item, string window, Action<Form> work)
+        {
+            Post(item);
+            Form form = WaitForWindow(window);
+            On(form, () => work(form));
+            return form;
+        }
+
         public void Click(string item, int timeout = 20000)
         {
             Do(f => Ui.Field<ToolStripItem>(f, item).PerformClick(), timeout);
