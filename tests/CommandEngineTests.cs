@@ -194,7 +194,7 @@ namespace NetduinoConsole.Tests
 
                 engine.SendFile(source, "\\SD\\Streamed\\file.bin");
                 engine.SendFile(new byte[] { 1, 2, 3 }, "\\SD\\Streamed\\bytes.bin");
-                Assert.Equal(ControllerResponseType.BeginStreamReponse, Expect(ControllerResponseType.BeginStreamReponse).ResponseType);
+                Expect(ControllerResponseType.BeginStreamReponse);
                 Assert.Equal(first.ProccessId + "|7", Expect(ControllerResponseType.ReceiveStreamResponse).MessageContent);
                 Assert.Equal(MessageStatusType.Success, Expect(ControllerResponseType.EndStreamResponse).StatusType);
                 Assert.Equal(MessageStatusType.Success, Expect(ControllerResponseType.EndStreamResponse).StatusType);

@@ -43,103 +43,92 @@ namespace NetduinoConsole.Tests
         [Fact]
         public void ConnectPingDebugAndDisconnect()
         {
+            _console.Click("btnConnect");
+            Assert.Contains(Rows(_console, "lvMessages"), r => r.StartsWith("PingResponse|Information|Controller Engine|Command Engine|ControllerOperationState: Connected"));
+            Assert.Equal("Connection: Online", _console.Do(f => Ui.Field<StatusStrip>(f, "statusBar").Items[0].Text));
+
+            _console.Click("btnPing");
+            Assert.Equal(2, Rows(_console, "lvMessages").Count(r => r.StartsWith("PingResponse") && r.EndsWith("ms")));
+
+            _console.Click("btnDebug");
+            Logged(_console, "lvMessages", "SetResponse|Information|Controller Engine|Command Engine|Debug set to: True");
+
+            int polls = _board.Output.Split('\n').Count(l => l.Contains("Engine Polling"));
+            _console.Click("btnConnect");
+            Assert.False(_console.Do(f => Ui.Field<ToolStripButton>(f, "btnPing").Enabled));
+            Assert.True(_board.WaitForOutput("Engine Polling", polls + 1), _board.Output);
+
+            // With AutoInit and AutoStart chosen in Options, connecting also initializes and starts.
+            Action<bool> auto = on =>
             {
-                var board = _board;
-                var console = _console;
-                console.Click("btnConnect");
-                Assert.Contains(Rows(console, "lvMessages"), r => r.StartsWith("PingResponse|Information|Controller Engine|Command Engine|ControllerOperationState: Connected"));
-                Assert.Equal("Connection: Online", console.Do(f => Ui.Field<StatusStrip>(f, "statusBar").Items[0].Text));
-
-                console.Click("btnPing");
-                Assert.Equal(2, Rows(console, "lvMessages").Count(r => r.StartsWith("PingResponse") && r.EndsWith("ms")));
-
-                console.Click("btnDebug");
-                Logged(console, "lvMessages", "SetResponse|Information|Controller Engine|Command Engine|Debug set to: True");
-
-                int polls = board.Output.Split('\n').Count(l => l.Contains("Engine Polling"));
-                console.Click("btnConnect");
-                Assert.False(console.Do(f => Ui.Field<ToolStripButton>(f, "btnPing").Enabled));
-                Assert.True(board.WaitForOutput("Engine Polling", polls + 1), board.Output);
-
-                // With AutoInit and AutoStart chosen in Options, connecting also initializes and starts.
-                Action<bool> auto = on =>
+                Form options = _console.Open("mnuOptions", "frmOptions", window =>
                 {
-                    Form options = console.Open("mnuOptions", "frmOptions", window =>
-                    {
-                        Ui.Field<CheckBox>(window, "chkAutoInit").Checked = on;
-                        Ui.Field<CheckBox>(window, "chkAutoStart").Checked = on;
-                        Ui.Field<Button>(window, "btnOK").PerformClick();
-                    });
-                    Assert.True(Board.WaitUntil(() => !Application.OpenForms.Cast<Form>().ToArray().Contains(options), 10000));
-                };
-                auto(true);
-                console.Click("btnConnect");
-                Logged(console, "lvLogging", "Controller has been started.");
-                auto(false);
-                console.Click("btnStop");
-                Logged(console, "lvLogging", "Controller has been stopped.");
-            }
+                    Ui.Field<CheckBox>(window, "chkAutoInit").Checked = on;
+                    Ui.Field<CheckBox>(window, "chkAutoStart").Checked = on;
+                    Ui.Field<Button>(window, "btnOK").PerformClick();
+                });
+                Assert.True(Board.WaitUntil(() => !Application.OpenForms.Cast<Form>().ToArray().Contains(options), 10000));
+            };
+            auto(true);
+            _console.Click("btnConnect");
+            Logged(_console, "lvLogging", "Controller has been started.");
+            auto(false);
+            _console.Click("btnStop");
+            Logged(_console, "lvLogging", "Controller has been stopped.");
         }
 
         [Fact]
         public void InitializeStartShowValuesAndStop()
         {
-            {
-                var board = _board;
-                var console = _console;
-                board.Pin(59, "321");
-                console.Click("btnConnect");
-                console.Click("btnInitialize");
-                Logged(console, "lvLogging", "Controller Plugins have been initialized.");
-                TreeView tree = Ui.Field<TreeView>(console.Main, "tvProject");
-                Assert.Equal("component_blue", console.Do(f => tree.Nodes[0].Nodes[0].ImageKey));
+            _board.Pin(59, "321");
+            _console.Click("btnConnect");
+            _console.Click("btnInitialize");
+            Logged(_console, "lvLogging", "Controller Plugins have been initialized.");
+            TreeView tree = Ui.Field<TreeView>(_console.Main, "tvProject");
+            Assert.Equal("component_blue", _console.Do(f => tree.Nodes[0].Nodes[0].ImageKey));
 
-                console.Click("btnStart");
-                Logged(console, "lvLogging", "Controller has been started.");
-                Assert.True(Board.WaitUntil(() => console.Do(f => tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Any(n => n.Text == "XAxis: 321")), 10000));
-                Assert.Equal("component_green", console.Do(f => tree.Nodes[0].Nodes[0].ImageKey));
-                Assert.Equal("Configuration Loaded... Running!", console.Do(f => Ui.Field<StatusStrip>(f, "statusBar").Items[3].Text));
-                var control = console.Do(f => (BaseComponentControl)Ui.Field<Panel>(f, "pnlComponentLayout").Controls[0]);
-                Assert.Equal("321", console.Do(f => control.ComponentParameters["XAxis"].Value));
+            _console.Click("btnStart");
+            Logged(_console, "lvLogging", "Controller has been started.");
+            Assert.True(Board.WaitUntil(() => _console.Do(f => tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Any(n => n.Text == "XAxis: 321")), 10000));
+            Assert.Equal("component_green", _console.Do(f => tree.Nodes[0].Nodes[0].ImageKey));
+            Assert.Equal("Configuration Loaded... Running!", _console.Do(f => Ui.Field<StatusStrip>(f, "statusBar").Items[3].Text));
+            var control = _console.Do(f => (BaseComponentControl)Ui.Field<Panel>(f, "pnlComponentLayout").Controls[0]);
+            Assert.Equal("321", _console.Do(f => control.ComponentParameters["XAxis"].Value));
 
-                console.Click("btnStop");
-                Logged(console, "lvLogging", "Controller has been stopped.");
-                Assert.Equal("Configuration Loaded... Stopped!", console.Do(f => Ui.Field<StatusStrip>(f, "statusBar").Items[3].Text));
-            }
+            _console.Click("btnStop");
+            Logged(_console, "lvLogging", "Controller has been stopped.");
+            Assert.Equal("Configuration Loaded... Stopped!", _console.Do(f => Ui.Field<StatusStrip>(f, "statusBar").Items[3].Text));
+            Assert.Equal("component_red", _console.Do(f => tree.Nodes[0].Nodes[0].ImageKey));
         }
 
         [Fact]
         public void EditedParameterAndLedReachTheBoardWhileRunning()
         {
+            _console.Click("btnConnect");
+            _console.Click("btnDebug");
+            _console.Click("btnInitialize");
+            Logged(_console, "lvLogging", "Controller Plugins have been initialized.");
+            _console.Click("btnStart");
+            Logged(_console, "lvLogging", "Controller has been started.");
+
+            TreeView tree = Ui.Field<TreeView>(_console.Main, "tvProject");
+            _console.Main.BeginInvoke(new Action(() =>
             {
-                var board = _board;
-                var console = _console;
-                console.Click("btnConnect");
-                console.Click("btnDebug");
-                console.Click("btnInitialize");
-                Logged(console, "lvLogging", "Controller Plugins have been initialized.");
-                console.Click("btnStart");
-                Logged(console, "lvLogging", "Controller has been started.");
+                TreeNode node = tree.Nodes[0].Nodes[0].Nodes[0];
+                typeof(frmMain).GetMethod("tvProject_NodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(_console.Main, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+            }));
+            Form editor = ConsoleProgram.WaitForWindow("frmEditParameter");
+            ConsoleProgram.On(editor, () =>
+            {
+                Ui.Field<TextBox>(editor, "txtValue").Text = "150";
+                Ui.Field<Button>(editor, "btnOK").PerformClick();
+            });
+            Logged(_console, "lvMessages", "SetResponse|Success|Accelerometer(1)|Accelerometer(1)|QueryInterval set to: 150");
+            Assert.Equal("QueryInterval: 150", _console.Do(f => tree.Nodes[0].Nodes[0].Nodes[0].Text));
 
-                TreeView tree = Ui.Field<TreeView>(console.Main, "tvProject");
-                console.Main.BeginInvoke(new Action(() =>
-                {
-                    TreeNode node = tree.Nodes[0].Nodes[0].Nodes[0];
-                    typeof(frmMain).GetMethod("tvProject_NodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(console.Main, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
-                }));
-                Form editor = ConsoleProgram.WaitForWindow("frmEditParameter");
-                ConsoleProgram.On(editor, () =>
-                {
-                    Ui.Field<TextBox>(editor, "txtValue").Text = "150";
-                    Ui.Field<Button>(editor, "btnOK").PerformClick();
-                });
-                Logged(console, "lvMessages", "SetResponse|Success|Accelerometer(1)|Accelerometer(1)|QueryInterval set to: 150");
-                Assert.Equal("QueryInterval: 150", console.Do(f => tree.Nodes[0].Nodes[0].Nodes[0].Text));
-
-                console.Do(f => ((CheckBox)Ui.Field<Panel>(f, "pnlComponentLayout").Controls[0].Controls.Find("chkLEDState", false)[0]).Checked = true);
-                Logged(console, "lvMessages", "SetCommand|Request|PelvaTroCommandLibraryControls|Accelerometer(1)|LEDState|True");
-            }
+            _console.Do(f => ((CheckBox)Ui.Field<Panel>(f, "pnlComponentLayout").Controls[0].Controls.Find("chkLEDState", false)[0]).Checked = true);
+            Logged(_console, "lvMessages", "SetCommand|Request|PelvaTroCommandLibraryControls|Accelerometer(1)|LEDState|True");
         }
     
         [Fact]

@@ -6,19 +6,16 @@ using PelvaTro.CommandLibrary;
 namespace NetduinoConsole
 {
     /// <summary>
-    /// Shows what Deploy writes to the controller's SD card: the settings file with the lines the
-    /// caller built and each component's controller plugin library. Sending is offered only when
-    /// the caller can stream.
+    /// Shows what Deploy writes to the controller's SD card: the settings file and each
+    /// component's controller plugin library. Sending is offered only when the caller can stream.
     /// </summary>
     public partial class frmDeploySettings : Form
     {
-        public frmDeploySettings(ProjectConfig config, string settings, bool canStream)
+        public frmDeploySettings(ProjectConfig config, bool canStream)
         {
             InitializeComponent();
             string projectFolder = "\\SD\\" + config.ProjectName + "\\";
             txtFiles.Text = "\\SD\\NetduinoConsole.cfg";
-            foreach (string line in settings.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
-                txtFiles.AppendText(Environment.NewLine + "    " + line);
             foreach (ComponentInfo component in config.Components)
                 txtFiles.AppendText(Environment.NewLine + projectFolder + Path.GetFileName(component.ControllerPluginLibrary) + "    (" + component.ControllerPluginLibrary + ")");
             btnSend.Enabled = canStream;

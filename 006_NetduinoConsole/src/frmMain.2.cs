@@ -272,19 +272,20 @@ namespace NetduinoConsole
         {
             // Streaming to the board is offered only while connected and with the engine stopped.
             bool canStream = _cmd.EngineState == OpertaionState.Stopped && _cmd.IsConnected;
-            // Settings are written as one "Key:Value" line each, then sent as ASCII, so any
-            // non-ASCII character in the name or description arrives as '?'.
-            StringBuilder settings = new StringBuilder();
-            settings.AppendLine("ProjectName:" + _config.ProjectName);
-            settings.AppendLine("ProjectDescription:" + _config.ProjectDescription);
-            settings.AppendLine("Debug:" + _config.DebugMode.ToString());
-            settings.AppendLine("ConnectionType:" + _config.ConnectionType.ToString());
-            settings.AppendLine("ConnectionString:" + _config.ControllerConnectionString);
-            frmDeploySettings deploySettings = new frmDeploySettings(_config, settings.ToString(), canStream);
+            frmDeploySettings deploySettings = new frmDeploySettings(_config, canStream);
             deploySettings.ShowDialog();
 
             if (deploySettings.StreamSettings)
             {
+                // Settings are written as one "Key:Value" line each, then sent as ASCII, so any
+                // non-ASCII character in the name or description arrives as '?'.
+                StringBuilder settings = new StringBuilder();
+                settings.AppendLine("ProjectName:" + _config.ProjectName);
+                settings.AppendLine("ProjectDescription:" + _config.ProjectDescription);
+                settings.AppendLine("Debug:" + _config.DebugMode.ToString());
+                settings.AppendLine("ConnectionType:" + _config.ConnectionType.ToString());
+                settings.AppendLine("ConnectionString:" + _config.ControllerConnectionString);
+
                 try
                 {
                     // Target paths on the board's SD card, e.g. project "Demo" with library

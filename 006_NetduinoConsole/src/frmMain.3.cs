@@ -57,7 +57,7 @@ namespace NetduinoConsole
 
                 pnlComponentLayout.Controls.Add(componentContainer);
 
-                componentInfo.ComponentControlState = OpertaionState.Stopped;
+                componentInfo.ComponentControlState = OpertaionState.Loaded;
 
                 RefreshConsole();
             }
@@ -421,7 +421,7 @@ namespace NetduinoConsole
                     imageKey = "component_disabled";
                 else if (c.ComponentControlState == OpertaionState.Initialized)
                     imageKey = "component_blue";
-                else if (c.ComponentControlState == OpertaionState.Stopped)
+                else if (c.ComponentControlState == OpertaionState.Loaded)
                     imageKey = "component_yellow";
                 else if (c.ComponentControlState == OpertaionState.Running)
                     imageKey = "component_green";
