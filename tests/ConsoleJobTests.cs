@@ -40,6 +40,17 @@ namespace NetduinoConsole.Tests
             Assert.True(Board.WaitUntil(() => Rows(console, list).Any(r => r.Contains(row)), 10000), row + " not in: " + string.Join("\n", Rows(console, list)));
         }
 
+        /// <summary>Opens a project from the Recent menu, refreshing the console until the menu lists it.</summary>
+        private void OpenRecent(string path)
+        {
+            Assert.True(Board.WaitUntil(() => _console.Do(f =>
+            {
+                ToolStripItem item = Ui.Field<ToolStripMenuItem>(f, "mnuRecent").DropDownItems.Cast<ToolStripItem>().FirstOrDefault(i => i.Text == path);
+                (item ?? Ui.Field<ToolStripItem>(f, "btnRefresh")).PerformClick();
+                return item != null;
+            }), 10000), path + " is not in the Recent menu");
+        }
+
         [Fact]
         public void ConnectPingDebugAndDisconnect()
         {
@@ -70,9 +81,15 @@ namespace NetduinoConsole.Tests
                 Assert.True(Board.WaitUntil(() => !Application.OpenForms.Cast<Form>().ToArray().Contains(options), 10000));
             };
             auto(true);
-            _console.Click("btnConnect");
-            Logged(_console, "lvLogging", "Controller has been started.");
-            auto(false);
+            try
+            {
+                _console.Click("btnConnect");
+                Logged(_console, "lvLogging", "Controller has been started.");
+            }
+            finally
+            {
+                auto(false);
+            }
             _console.Click("btnStop");
             Logged(_console, "lvLogging", "Controller has been stopped.");
         }
@@ -99,11 +116,37 @@ namespace NetduinoConsole.Tests
             Logged(_console, "lvLogging", "Controller has been stopped.");
             Assert.Equal("Configuration Loaded... Stopped!", _console.Do(f => Ui.Field<StatusStrip>(f, "statusBar").Items[3].Text));
             Assert.Equal("component_red", _console.Do(f => tree.Nodes[0].Nodes[0].ImageKey));
+
+            // A stopped project is initialized again before it starts, and reads its pins anew.
+            Assert.Equal(new[] { true, false }, _console.Do(f => new[] { Ui.Field<ToolStripItem>(f, "btnInitialize").Enabled, Ui.Field<ToolStripItem>(f, "btnStart").Enabled }));
+            _board.Pin(59, "123");
+            _console.Click("btnInitialize");
+            Assert.True(Board.WaitUntil(() => Rows(_console, "lvLogging").Count(r => r.Contains("Controller Plugins have been initialized.")) == 2, 10000));
+            _console.Click("btnStart");
+            Assert.True(Board.WaitUntil(() => _console.Do(f => tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Any(n => n.Text == "XAxis: 123")), 10000), string.Join("\n", Rows(_console, "lvMessages").Reverse().Take(5)));
+            _console.Click("btnStop");
+            Assert.True(Board.WaitUntil(() => Rows(_console, "lvLogging").Count(r => r.Contains("Controller has been stopped.")) == 2, 10000));
         }
 
         [Fact]
         public void EditedParameterAndLedReachTheBoardWhileRunning()
         {
+            TreeView tree = Ui.Field<TreeView>(_console.Main, "tvProject");
+            Action<Func<TreeNode>> doubleClick = node => _console.Main.BeginInvoke(new Action(() =>
+                typeof(frmMain).GetMethod("tvProject_NodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(_console.Main, new object[] { tree, new TreeNodeMouseClickEventArgs(node(), MouseButtons.Left, 2, 0, 0) })));
+
+            // The opened project's parameters, confirmed again in Project Settings, are still the
+            // ones the window and the component control hear.
+            doubleClick(() => tree.Nodes[0].Nodes[0]);
+            Form settings = ConsoleProgram.WaitForWindow("frmProjectSettings");
+            settings.BeginInvoke(new Action(() => typeof(frmProjectSettings).GetMethod("lnkComponentParameters_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { settings, null })));
+            Form parameters = ConsoleProgram.WaitForWindow("frmComponentParams");
+            ConsoleProgram.On(parameters, () => Ui.Field<Button>(parameters, "btnOK").PerformClick());
+            Assert.True(Board.WaitUntil(() => !Application.OpenForms.Cast<Form>().ToArray().Contains(parameters), 10000));
+            ConsoleProgram.On(settings, () => Ui.Field<Button>(settings, "btnApply").PerformClick());
+            Assert.True(Board.WaitUntil(() => !settings.Visible, 10000));
+
             _console.Click("btnConnect");
             _console.Click("btnDebug");
             _console.Click("btnInitialize");
@@ -111,13 +154,7 @@ namespace NetduinoConsole.Tests
             _console.Click("btnStart");
             Logged(_console, "lvLogging", "Controller has been started.");
 
-            TreeView tree = Ui.Field<TreeView>(_console.Main, "tvProject");
-            _console.Main.BeginInvoke(new Action(() =>
-            {
-                TreeNode node = tree.Nodes[0].Nodes[0].Nodes[0];
-                typeof(frmMain).GetMethod("tvProject_NodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(_console.Main, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
-            }));
+            doubleClick(() => tree.Nodes[0].Nodes[0].Nodes[0]);
             Form editor = ConsoleProgram.WaitForWindow("frmEditParameter");
             ConsoleProgram.On(editor, () =>
             {
@@ -261,7 +298,7 @@ namespace NetduinoConsole.Tests
             edit("Level");
             Assert.True(Board.WaitUntil(() => _console.Do(f => tree.Nodes[0].Nodes[0].Text) == "Level", 10000));
             Assert.Equal(new[] { "Level", "Tilt" }, ProjectConfig.DeSerialize(two).Components.Cast<ComponentInfo>().Select(c => c.Alias));
-            _console.Do(f => Ui.Field<ToolStripMenuItem>(f, "mnuRecent").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == _project).PerformClick());
+            OpenRecent(_project);
         }
     
         [Fact]
@@ -311,7 +348,6 @@ namespace NetduinoConsole.Tests
         {
             string copy = Path.Combine(_board.Folder, "Copy.ccf");
             Func<string[]> recent = () => _console.Do(f => Ui.Field<ToolStripMenuItem>(f, "mnuRecent").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
-            Action<string> openRecent = path => _console.Do(f => Ui.Field<ToolStripMenuItem>(f, "mnuRecent").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == path).PerformClick());
             TreeView tree = Ui.Field<TreeView>(_console.Main, "tvProject");
 
             File.SetLastWriteTime(_project, DateTime.Now.AddMinutes(-5));
@@ -331,7 +367,7 @@ namespace NetduinoConsole.Tests
             Assert.Equal(0, _console.Do(f => tree.Nodes[0].Nodes.Count));
             Assert.Equal("Netduino Console", _console.Do(f => f.Text));
 
-            openRecent(_project);
+            OpenRecent(_project);
             Assert.Equal(new[] { _project, copy }, recent().Take(2));
             var history = new RecentHistory { Key = @"HKEY_CURRENT_USER\Software\Netduino Command Console\Config Recent History" };
             history.Refresh();
@@ -373,7 +409,10 @@ namespace NetduinoConsole.Tests
                 Form parameters = ConsoleProgram.WaitForWindow("frmComponentParams", 20000, Application.OpenForms.Cast<Form>().Where(f => !f.Visible).ToArray());
                 ConsoleProgram.On(parameters, () =>
                 {
-                    Ui.Field<DataGridView>(parameters, "dgvParameters").Rows.Add("SampleSize", "5", "10", "samples", false);
+                    DataGridView grid = Ui.Field<DataGridView>(parameters, "dgvParameters");
+                    grid.Rows.Add("QueryInterval", "150", "100", "ms", false);
+                    grid.Rows.Add("XAxis", "0", "0", "", false);
+                    grid.Rows.Add("LEDState", "False", "False", "", false);
                     Ui.Field<Button>(parameters, "btnOK").PerformClick();
                 });
                 Assert.True(Board.WaitUntil(() => !Application.OpenForms.Cast<Form>().ToArray().Contains(parameters), 10000));
@@ -390,17 +429,15 @@ namespace NetduinoConsole.Tests
                 Point target = components.PointToScreen(components.Items[0].Bounds.Location + new Size(5, 2));
                 typeof(frmProjectSettings).GetMethod("lvComponents_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { components, new DragEventArgs(drag.Data, 1, target.X, target.Y, DragDropEffects.Move, drag.Effect) });
                 order = components.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-                components.Items[1].Selected = true;
             });
             Assert.Equal(new[] { "PelvaTroCommandLibraryControls(2)", "PelvaTroCommandLibraryControls(1)" }, order);
+            ConsoleProgram.On(settings, () => components.Items[1].Selected = true);
+            ConsoleProgram.On(settings, () => Assert.Equal(new[] { "PelvaTroCommandLibraryControls(1)" }, components.SelectedItems.Cast<ListViewItem>().Select(i => i.Text)));
             link("lnkRemoveComponent_LinkClicked");
             Assert.Equal("Are you sure you want to remove the selected component?", ConsoleProgram.AnswerMessageBox());
 
-            ConsoleProgram.On(settings, () =>
-            {
-                components.Items[0].Selected = true;
-                box("txtAlias").Text = "";
-            });
+            ConsoleProgram.On(settings, () => components.Items[0].Selected = true);
+            ConsoleProgram.On(settings, () => box("txtAlias").Text = "");
             link("btnApply_Click");
             Assert.Equal("Settings cannot be saved. Check for highlighted errors and resolve. ", ConsoleProgram.AnswerMessageBox());
             ConsoleProgram.On(settings, () =>
@@ -416,10 +453,23 @@ namespace NetduinoConsole.Tests
             ProjectConfig saved = ProjectConfig.DeSerialize(path);
             Assert.Equal(new object[] { "Robot", "A robot", true, "PortName=" + _board.ConsolePort }, new object[] { saved.ProjectName, saved.ProjectDescription, saved.DebugMode, saved.ConsoleConnectionString });
             ComponentInfo component = Assert.Single(saved.Components);
-            Assert.Equal(new[] { "PelvaTroCommandLibraryControls(2)", Path.Combine(Board.Bin, "PelvaTroControllerLibraryControl.dll"), "SampleSize=5" },
+            Assert.Equal(new[] { "PelvaTroCommandLibraryControls(2)", Path.Combine(Board.Bin, "PelvaTroControllerLibraryControl.dll"), "QueryInterval=150" },
                 new[] { component.Alias, component.ControllerPluginLibrary, component.Parameters[0].Name + "=" + component.Parameters[0].Value });
 
-            _console.Do(f => Ui.Field<ToolStripMenuItem>(f, "mnuRecent").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == _project).PerformClick());
+            // The parameters set here are heard without opening the project again.
+            _console.Click("btnConnect");
+            _console.Click("btnInitialize");
+            Logged(_console, "lvLogging", "Controller Plugins have been initialized.");
+            _console.Click("btnStart");
+            Logged(_console, "lvLogging", "Controller has been started.");
+            _board.Pin(59, "222");
+            TreeView tree = Ui.Field<TreeView>(_console.Main, "tvProject");
+            Assert.True(Board.WaitUntil(() => _console.Do(f => tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Any(n => n.Text == "XAxis: 222")), 10000));
+            _console.Do(f => ((CheckBox)Ui.Field<Panel>(f, "pnlComponentLayout").Controls[0].Controls.Find("chkLEDState", false)[0]).Checked = true);
+            Logged(_console, "lvMessages", "SetCommand|Request|PelvaTroCommandLibraryControls|PelvaTroCommandLibraryControls(2)|LEDState|True");
+            _console.Click("btnConnect");
+
+            OpenRecent(_project);
         }
     
         [Fact]

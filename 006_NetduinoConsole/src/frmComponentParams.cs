@@ -5,8 +5,9 @@ using PelvaTro.CommandLibrary;
 namespace NetduinoConsole
 {
     /// <summary>
-    /// Adds, edits and removes the parameters of a component. The component keeps its own
-    /// parameters: on OK, Parameters holds the edited ones for the caller to apply.
+    /// Adds, edits and removes the parameters of a component. On OK the component's own collection
+    /// holds the edited ones, wired as a loaded project's are, so those listening to it go on
+    /// hearing its changes; Parameters hands it to the caller.
     /// </summary>
     public partial class frmComponentParams : Form
     {
@@ -43,7 +44,8 @@ namespace NetduinoConsole
         private void btnOK_Click(object sender, EventArgs e)
         {
             dgvParameters.EndEdit();
-            ComponentParameterCollection parameters = new ComponentParameterCollection();
+            ComponentParameterCollection parameters = _component.Parameters;
+            parameters.ClearAll();
             foreach (DataGridViewRow row in dgvParameters.Rows)
             {
                 // Rows without a name are left out.
@@ -52,6 +54,7 @@ namespace NetduinoConsole
                     continue;
                 parameters.Add(new ComponentParameter(name, Convert.ToString(row.Cells[1].Value), Convert.ToString(row.Cells[2].Value), Convert.ToString(row.Cells[3].Value), Convert.ToBoolean(row.Cells[4].Value), _component.InstanceId));
             }
+            parameters.WireChangedEvent();
             Parameters = parameters;
             SettingsChanged = true;
             DialogResult = DialogResult.OK;

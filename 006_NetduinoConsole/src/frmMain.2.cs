@@ -64,7 +64,7 @@ namespace NetduinoConsole
                     _state = OpertaionState.Stopped;
                     _history.Add(_configPath);
                     _history.Save();
-                    LoadConfigFile(dlgSave.FileName);
+                    _config = LoadConfigFile(dlgSave.FileName);
                 }
                 catch (Exception ex)
                 {

@@ -330,8 +330,8 @@ namespace NetduinoConsole
             btnUpload.Enabled = (_cmd != null && _cmd.IsConnected);
             mnuUpload.Enabled = (_cmd != null && _cmd.IsConnected);
 
-            // Initialize is offered only once per connection. Start then needs initialization and
-            // no run already in progress.
+            // Initialize is offered once per connection and again after a Stop. Start then needs
+            // initialization and no run already in progress.
             btnInitialize.Enabled = (_runnable && !_initialized && (_cmd != null && _cmd.IsConnected));
             mnuInitialize.Enabled = (_runnable && !_initialized && (_cmd != null && _cmd.IsConnected));
 

@@ -524,6 +524,8 @@ namespace NetduinoConsole
             }
             else
             {
+                // A stopped plugin has let go of its pins, so it is initialized again before Start.
+                _initialized = false;
                 LogStatus(MessageStatusType.Information, "Controller has been stopped.");
             }
 
