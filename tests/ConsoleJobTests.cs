@@ -51,6 +51,27 @@ namespace NetduinoConsole.Tests
             }), 10000), path + " is not in the Recent menu");
         }
 
+        /// <summary>Waits until a parameter node of the first component reads the text.</summary>
+        private void ShowsInTree(string text)
+        {
+            TreeView tree = Ui.Field<TreeView>(_console.Main, "tvProject");
+            Assert.True(Board.WaitUntil(() => _console.Do(f => tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Any(n => n.Text == text)), 10000), string.Join("\n", Rows(_console, "lvMessages").Reverse().Take(5)));
+        }
+
+        private void InitializeAndStart()
+        {
+            _console.Click("btnInitialize");
+            Logged(_console, "lvLogging", "Controller Plugins have been initialized.");
+            _console.Click("btnStart");
+            Logged(_console, "lvLogging", "Controller has been started.");
+        }
+
+        /// <summary>Checks the LED checkbox of the first component control.</summary>
+        private void SwitchLedOn()
+        {
+            _console.Do(f => ((CheckBox)Ui.Field<Panel>(f, "pnlComponentLayout").Controls[0].Controls.Find("chkLEDState", false)[0]).Checked = true);
+        }
+
         [Fact]
         public void ConnectPingDebugAndDisconnect()
         {
@@ -78,7 +99,7 @@ namespace NetduinoConsole.Tests
                     Ui.Field<CheckBox>(window, "chkAutoStart").Checked = on;
                     Ui.Field<Button>(window, "btnOK").PerformClick();
                 });
-                Assert.True(Board.WaitUntil(() => !Application.OpenForms.Cast<Form>().ToArray().Contains(options), 10000));
+                Assert.True(ConsoleProgram.WaitClosed(options));
             };
             auto(true);
             try
@@ -106,7 +127,7 @@ namespace NetduinoConsole.Tests
 
             _console.Click("btnStart");
             Logged(_console, "lvLogging", "Controller has been started.");
-            Assert.True(Board.WaitUntil(() => _console.Do(f => tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Any(n => n.Text == "XAxis: 321")), 10000));
+            ShowsInTree("XAxis: 321");
             Assert.Equal("component_green", _console.Do(f => tree.Nodes[0].Nodes[0].ImageKey));
             Assert.Equal("Configuration Loaded... Running!", _console.Do(f => Ui.Field<StatusStrip>(f, "statusBar").Items[3].Text));
             var control = _console.Do(f => (BaseComponentControl)Ui.Field<Panel>(f, "pnlComponentLayout").Controls[0]);
@@ -123,7 +144,7 @@ namespace NetduinoConsole.Tests
             _console.Click("btnInitialize");
             Assert.True(Board.WaitUntil(() => Rows(_console, "lvLogging").Count(r => r.Contains("Controller Plugins have been initialized.")) == 2, 10000));
             _console.Click("btnStart");
-            Assert.True(Board.WaitUntil(() => _console.Do(f => tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Any(n => n.Text == "XAxis: 123")), 10000), string.Join("\n", Rows(_console, "lvMessages").Reverse().Take(5)));
+            ShowsInTree("XAxis: 123");
             _console.Click("btnStop");
             Assert.True(Board.WaitUntil(() => Rows(_console, "lvLogging").Count(r => r.Contains("Controller has been stopped.")) == 2, 10000));
         }
@@ -140,19 +161,16 @@ namespace NetduinoConsole.Tests
             // ones the window and the component control hear.
             doubleClick(() => tree.Nodes[0].Nodes[0]);
             Form settings = ConsoleProgram.WaitForWindow("frmProjectSettings");
-            settings.BeginInvoke(new Action(() => typeof(frmProjectSettings).GetMethod("lnkComponentParameters_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { settings, null })));
+            ConsoleProgram.Handle(settings, "lnkComponentParameters_LinkClicked");
             Form parameters = ConsoleProgram.WaitForWindow("frmComponentParams");
             ConsoleProgram.On(parameters, () => Ui.Field<Button>(parameters, "btnOK").PerformClick());
-            Assert.True(Board.WaitUntil(() => !Application.OpenForms.Cast<Form>().ToArray().Contains(parameters), 10000));
+            Assert.True(ConsoleProgram.WaitClosed(parameters));
             ConsoleProgram.On(settings, () => Ui.Field<Button>(settings, "btnApply").PerformClick());
             Assert.True(Board.WaitUntil(() => !settings.Visible, 10000));
 
             _console.Click("btnConnect");
             _console.Click("btnDebug");
-            _console.Click("btnInitialize");
-            Logged(_console, "lvLogging", "Controller Plugins have been initialized.");
-            _console.Click("btnStart");
-            Logged(_console, "lvLogging", "Controller has been started.");
+            InitializeAndStart();
 
             doubleClick(() => tree.Nodes[0].Nodes[0].Nodes[0]);
             Form editor = ConsoleProgram.WaitForWindow("frmEditParameter");
@@ -164,7 +182,7 @@ namespace NetduinoConsole.Tests
             Logged(_console, "lvMessages", "SetResponse|Success|Accelerometer(1)|Accelerometer(1)|QueryInterval set to: 150");
             Assert.Equal("QueryInterval: 150", _console.Do(f => tree.Nodes[0].Nodes[0].Nodes[0].Text));
 
-            _console.Do(f => ((CheckBox)Ui.Field<Panel>(f, "pnlComponentLayout").Controls[0].Controls.Find("chkLEDState", false)[0]).Checked = true);
+            SwitchLedOn();
             Logged(_console, "lvMessages", "SetCommand|Request|PelvaTroCommandLibraryControls|Accelerometer(1)|LEDState|True");
         }
     
@@ -383,8 +401,7 @@ namespace NetduinoConsole.Tests
             ConsoleProgram.AnswerFileDialog(Ui.Field<SaveFileDialog>(_console.Main, "dlgSave"), path);
             Form settings = ConsoleProgram.WaitForWindow("frmProjectSettings");
             Assert.True(File.Exists(path));
-            Action<string> link = name => settings.BeginInvoke(new Action(() =>
-                typeof(frmProjectSettings).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { settings, null })));
+            Action<string> link = name => ConsoleProgram.Handle(settings, name);
             Func<string, TextBox> box = name => Ui.Field<TextBox>(settings, name);
 
             ConsoleProgram.On(settings, () =>
@@ -415,7 +432,7 @@ namespace NetduinoConsole.Tests
                     grid.Rows.Add("LEDState", "False", "False", "", false);
                     Ui.Field<Button>(parameters, "btnOK").PerformClick();
                 });
-                Assert.True(Board.WaitUntil(() => !Application.OpenForms.Cast<Form>().ToArray().Contains(parameters), 10000));
+                Assert.True(ConsoleProgram.WaitClosed(parameters));
                 link("btnBrowsePlugin_Click");
                 ConsoleProgram.AnswerFileDialog(Ui.Field<OpenFileDialog>(settings, "dlgOpen"), Path.Combine(Board.Bin, "PelvaTroControllerLibraryControl.dll"));
             }
@@ -458,14 +475,10 @@ namespace NetduinoConsole.Tests
 
             // The parameters set here are heard without opening the project again.
             _console.Click("btnConnect");
-            _console.Click("btnInitialize");
-            Logged(_console, "lvLogging", "Controller Plugins have been initialized.");
-            _console.Click("btnStart");
-            Logged(_console, "lvLogging", "Controller has been started.");
+            InitializeAndStart();
             _board.Pin(59, "222");
-            TreeView tree = Ui.Field<TreeView>(_console.Main, "tvProject");
-            Assert.True(Board.WaitUntil(() => _console.Do(f => tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Any(n => n.Text == "XAxis: 222")), 10000));
-            _console.Do(f => ((CheckBox)Ui.Field<Panel>(f, "pnlComponentLayout").Controls[0].Controls.Find("chkLEDState", false)[0]).Checked = true);
+            ShowsInTree("XAxis: 222");
+            SwitchLedOn();
             Logged(_console, "lvMessages", "SetCommand|Request|PelvaTroCommandLibraryControls|PelvaTroCommandLibraryControls(2)|LEDState|True");
             _console.Click("btnConnect");
 

@@ -76,8 +76,20 @@ namespace NetduinoConsole.Tests
             Assert.True(Board.WaitUntil(() => (box = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, 20000), "no message box opened");
             string text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
             On(box, () => ((Button[])box.GetType().GetField("buttons", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box))[0].PerformClick());
-            Assert.True(Board.WaitUntil(() => !Application.OpenForms.Cast<Form>().ToArray().Contains(box), 20000), "the message box did not close");
+            Assert.True(WaitClosed(box, 20000), "the message box did not close");
             return text;
+        }
+
+        /// <summary>Waits until a window has closed.</summary>
+        public static bool WaitClosed(Form window, int timeout = 10000)
+        {
+            return Board.WaitUntil(() => !Application.OpenForms.Cast<Form>().ToArray().Contains(window), timeout);
+        }
+
+        /// <summary>Posts one of a window's own handlers, called as its controls call it.</summary>
+        public static void Handle(Form window, string handler)
+        {
+            window.BeginInvoke(new Action(() => window.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(window, new object[] { window, null })));
         }
 
         /// <summary>Answers an open file dialog with a path.</summary>
