@@ -33,6 +33,7 @@ namespace NetduinoConsole.Tests
             Directory.CreateDirectory(Folder);
             _socat = Run("socat", "pty,raw,echo=0,link=console pty,raw,echo=0,link=COM1");
             Assert.True(WaitUntil(() => File.Exists(Path.Combine(Folder, "COM1")), 5000), "socat made no pty pair");
+            if (program == null) return; // the cable alone
             Directory.CreateDirectory("/SD/Demo");
             File.Copy(Path.Combine(Bin, "PelvaTroControllerLibraryControl.dll"), "/SD/Demo/PelvaTroControllerLibraryControl.dll", true);
             if (settings)
@@ -95,7 +96,8 @@ namespace NetduinoConsole.Tests
                 };
                 _port.Open();
             }
-            _port.WriteLine(command);
+            byte[] line = Encoding.UTF8.GetBytes(command + "\n");
+            _port.Write(line, 0, line.Length);
         }
 
         /// <summary>The next response line that starts with the prefix, skipping others; null if none comes.</summary>
@@ -157,7 +159,7 @@ namespace NetduinoConsole.Tests
             if (_port != null) _port.Close();
             foreach (Process process in new[] { _program, _socat })
             {
-                try { process.Kill(); process.WaitForExit(5000); } catch (InvalidOperationException) { }
+                try { process.Kill(); process.WaitForExit(5000); } catch (Exception e) when (e is InvalidOperationException || e is NullReferenceException) { }
             }
             Directory.Delete(Folder, true);
         }

@@ -64,6 +64,7 @@ namespace NetduinoConsole.Tests
                 Assert.Equal("020301QueryInterval set to: 100", board.Ask("0101QueryInterval|100", "02"));
                 Assert.StartsWith("040101Bogus failed to set to: 1.", board.Ask("0101Bogus|1", "04"));
                 Assert.Equal("020401Bogus failed to set to: 1", board.Expect("02"));
+                Assert.StartsWith("020401XAxisPin failed to set to: ", board.Ask("0101XAxisPin|Ä0", "02"));
             }
         }
 
@@ -80,6 +81,7 @@ namespace NetduinoConsole.Tests
                 board.Pin(59, "512");
                 Assert.Equal("050001XAxis|512", board.Expect("050001XAxis"));
                 Assert.Equal("090300Controller Engine stopped.", board.Ask("0400", "090300"));
+                Assert.True(Board.WaitUntil(() => board.Pin(55) == "0", 3000), "the status LED stays on after Stop");
             }
         }
 
@@ -105,6 +107,7 @@ namespace NetduinoConsole.Tests
                 byte[] bytes = { 0, 1, 2, 250, 255, 10 };
                 Assert.StartsWith("100300s1|", board.Ask("0900s1|\\SD\\Streamed\\a.bin", "10"));
                 Assert.Equal("140300s1|6", board.Ask("1000s1|" + Convert.ToBase64String(bytes), "14"));
+                Assert.StartsWith("140400Error creating Command message.", board.Ask("9900", "14"));
                 Assert.StartsWith("140400s1|", board.Ask("1000s1|not base64!", "14"));
                 Assert.StartsWith("120300s1|", board.Ask("1100s1|6", "12"));
                 Assert.Equal(bytes, File.ReadAllBytes("/SD/Streamed/a.bin"));
@@ -121,6 +124,7 @@ namespace NetduinoConsole.Tests
         {
             using (var board = new Board())
             {
+                board.Send("");
                 Assert.StartsWith("040100An error occurred during a Message receive event.", board.Ask("9900", "04"));
                 Assert.NotNull(board.Ask("0600", "03"));
             }

@@ -70,14 +70,33 @@ namespace NetduinoConsole.Tests
         }
 
         [Fact]
+        public void ConnectionStringSetBeforeConnectNamesThePortOpened()
+        {
+            using (var cable = new Board(program: null))
+            {
+                var messaging = new SerialMessaging("PortName=nowhere");
+                var received = new System.Collections.Concurrent.BlockingCollection<CommandMessage>();
+                messaging.MessageReceived += received.Add;
+                messaging.ConnectionString = "PortName=" + System.IO.Path.Combine(cable.Folder, "COM1");
+                messaging.Connect();
+                cable.Send("0600");
+                CommandMessage ping;
+                Assert.True(received.TryTake(out ping, 5000));
+                Assert.Equal(CommandMessageType.PingCommand, ping.MessageType);
+                messaging.Disconnect();
+            }
+        }
+
+        [Fact]
         public void PinTablesResolveLabels()
         {
             Assert.Equal(59, (int)ControllerSupport.ResolvePin("a0"));
             Assert.Equal(55, (int)ControllerSupport.ResolvePin("LED"));
-            Assert.Equal(60, (int)ControllerSupport.ResolveAnalogInputPin("A0"));
+            Assert.Equal(59, (int)ControllerSupport.ResolveAnalogInputPin("A0"));
+            Assert.Equal(60, (int)ControllerSupport.ResolveAnalogInputPin("a1"));
             Assert.Equal(53, (int)ControllerSupport.ResolvePWMPin("d9"));
             Assert.Throws<Exception>(() => ControllerSupport.ResolvePin("D11"));
-            Assert.Throws<Exception>(() => ControllerSupport.ResolveAnalogInputPin("A1"));
+            Assert.Throws<Exception>(() => ControllerSupport.ResolveAnalogInputPin("D1"));
             Assert.Throws<Exception>(() => ControllerSupport.ResolvePWMPin("D4"));
         }
 

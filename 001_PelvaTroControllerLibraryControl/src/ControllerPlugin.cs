@@ -82,7 +82,7 @@ namespace PelvaTro.ControllerLibrary.ControllerPlugins
             _running = false;
             if (_queryThread != null)
             {
-                _queryThread.Suspend();
+                _queryThread.Join();
                 _queryThread = null;
             }
 
@@ -132,17 +132,29 @@ namespace PelvaTro.ControllerLibrary.ControllerPlugins
                 {
                     case "XAxisPin":
                         _xAxisPin = ControllerSupport.ResolveAnalogInputPin(ParameterValue.ToString());
-                        // The new input is made only while running. When stopped, only the pin is
-                        // stored, and Initialize uses it on its next call.
-                        if (_running) _xPort = new AnalogInput(_xAxisPin);
+                        // The new input replaces the old one only while running. When stopped, only
+                        // the pin is stored, and Initialize uses it on its next call.
+                        if (_running)
+                        {
+                            _xPort.Dispose();
+                            _xPort = new AnalogInput(_xAxisPin);
+                        }
                         break;
                     case "YAxisPin":
                         _yAxisPin = ControllerSupport.ResolveAnalogInputPin(ParameterValue.ToString());
-                        if (_running) _yPort = new AnalogInput(_yAxisPin);
+                        if (_running)
+                        {
+                            _yPort.Dispose();
+                            _yPort = new AnalogInput(_yAxisPin);
+                        }
                         break;
                     case "ZAxisPin":
                         _zAxisPin = ControllerSupport.ResolveAnalogInputPin(ParameterValue.ToString());
-                        if (_running) _zPort = new AnalogInput(_zAxisPin);
+                        if (_running)
+                        {
+                            _zPort.Dispose();
+                            _zPort = new AnalogInput(_zAxisPin);
+                        }
                         break;
                     // Interval, size and delay are read by the query thread at the start of each
                     // reading, so new values apply from the next axis read.
@@ -198,15 +210,13 @@ namespace PelvaTro.ControllerLibrary.ControllerPlugins
                         _zAxis = temp;
                         _controlCenter.SendValueChangedResponse(this, "ZAxis", _zAxis);
                     }
-
-                    // The sleep sits inside the try, so after an exception the loop starts again
-                    // with no pause.
-                    Thread.Sleep(_queryInterval);
                 }
                 catch (Exception ex)
                 {
                     _controlCenter.SendStatusResponse(MessageStatusType.Warning, this, "Controller returned an error querying Accelerometer. " + ex.Message);
                 }
+                // The sleep follows the try, so after an exception the loop pauses too.
+                Thread.Sleep(_queryInterval);
             }
             // This line is reached only when the loop sees _running go false between passes.
             if (_controlCenter.DebugMode) _controlCenter.SendStatusResponse(MessageStatusType.Information, this, "Accelerometer query thread exited.");

@@ -208,7 +208,7 @@ namespace PelvaTro.ControllerLibrary
             if (status)
             {
                 SendResponse(ControllerResponseType.InitializeResponse, MessageStatusType.Success, 0, "Controller Engine initialized.");
-                _state = OperationState.Initialized;
+                State = OperationState.Initialized;
                 if (DebugMode) Debug.Print("Engine Initialized.");
             }
             else
@@ -254,7 +254,7 @@ namespace PelvaTro.ControllerLibrary
             if (status)
             {
                 SendResponse(ControllerResponseType.StartResponse, MessageStatusType.Success, 0, "Controller Engine started.");
-                _state = OperationState.Running;
+                State = OperationState.Running;
                 if (DebugMode) Debug.Print("Engine Started.");
             }
             else
@@ -301,7 +301,7 @@ namespace PelvaTro.ControllerLibrary
                 if (status)
                 {
                     SendResponse(ControllerResponseType.StopResponse, MessageStatusType.Success, 0, "Controller Engine stopped.");
-                    _state = OperationState.Stopped;
+                    State = OperationState.Stopped;
                     if (DebugMode) Debug.Print("Engine Stopped.");
                 }
                 else
@@ -547,7 +547,7 @@ namespace PelvaTro.ControllerLibrary
             catch (Exception ex)
             {
                 SendResponse(ControllerResponseType.LoadResponse, MessageStatusType.Fail, instanceId, "Plugin library " + library + " could not be loaded." + ex.Message);
-                _state = OperationState.Stopped;
+                State = OperationState.Stopped;
                 if (DebugMode) Debug.Print("Engine loading failed.");
             }
         }
@@ -833,12 +833,12 @@ namespace PelvaTro.ControllerLibrary
                 if (_byteStreamFailCounter == _streamMaxRetries)
                 {
                     SendResponse(ControllerResponseType.CancelStreamResponse, MessageStatusType.Fail, 0, "Byte stream failure has exceeded the maximum retry count.");
+                    DisposeStream(true);
                 }
                 else
                 {
                     if (_debug) Debug.Print("Error deocding Base64 String. " + message);
                     SendResponse(ControllerResponseType.ReceiveStreamResponse, MessageStatusType.Fail, 0, message);
-                    DisposeStream(true);
                 } 
                 
             }

@@ -129,8 +129,8 @@ namespace PelvaTro.ControllerLibrary
 
 
         /// <summary>
-        /// A1 is not accepted here, and A0 resolves to 60, the pin ResolvePin gives A1, where
-        /// ResolvePin gives 59 for A0. Keep this in mind when editing either table.
+        /// Accepts only the A labels below. Each maps to the same hardware pin as ResolvePin,
+        /// so both lookups must change together.
         /// </summary>
         public static Cpu.Pin ResolveAnalogInputPin(string pin)
         {
@@ -141,6 +141,9 @@ namespace PelvaTro.ControllerLibrary
                 
                 // Analog pins 
                 case "A0":
+                    result = (Cpu.Pin)59;
+                    break;
+                case "A1":
                     result = (Cpu.Pin)60;
                     break;
                 case "A2":

@@ -65,10 +65,20 @@ namespace System.IO.Ports
             PortName = portName;
         }
 
+        public SerialPort(string portName, int baudRate, Parity parity, int dataBits, StopBits stopBits)
+        {
+            PortName = portName;
+            BaudRate = baudRate;
+            Parity = parity;
+            DataBits = dataBits;
+            StopBits = stopBits;
+        }
+
         public string PortName { get; set; }
         public int BaudRate { get; set; }
         public Parity Parity { get; set; }
         public int DataBits { get; set; }
+        public StopBits StopBits { get; set; }
         public int ReadTimeout { get; set; }
         public int WriteTimeout { get; set; }
 

@@ -61,6 +61,7 @@ namespace PelvaTro.ControllerLibrary.Messaging
             _serialPort.Parity = _partity;
             _serialPort.BaudRate = _baudRate;
             _serialPort.DataBits = _dataBits;
+            _serialPort.StopBits = _stopBits;
 
             // Only the TimeOut setting is parsed into _readTimeout; _writeTimeout keeps its
             // default of 10 ms.
@@ -97,8 +98,8 @@ namespace PelvaTro.ControllerLibrary.Messaging
             }
             set
             {
-                // Changing parameters on an open port is refused. The setter re-parses the string
-                // but does not reconfigure a port that already exists.
+                // Changing parameters on an open port is refused. A closed port that already
+                // exists is built again with the new settings, so Connect opens with them.
                 if (_serialPort != null && _serialPort.IsOpen)
                     throw new Exception("Serial port must be closed to set connection string parameters.");
 
@@ -107,6 +108,15 @@ namespace PelvaTro.ControllerLibrary.Messaging
                 ResolveConnectionString(value);
 
                 _connectionString = value;
+                if (_serialPort != null)
+                {
+                    _serialPort.DataReceived -= serialPort_DataReceived;
+                    _serialPort.Dispose();
+                    _serialPort = new SerialPort(_portName, _baudRate, _partity, _dataBits, _stopBits);
+                    _serialPort.ReadTimeout = _readTimeout;
+                    _serialPort.WriteTimeout = _writeTimeout;
+                    _serialPort.DataReceived += serialPort_DataReceived;
+                }
             }
         }
 
@@ -294,15 +304,15 @@ namespace PelvaTro.ControllerLibrary.Messaging
                     // call already drained the port.
                     if (buffer.Length == 0) return;
                     int recChars = _serialPort.Read(buffer, 0, buffer.Length);
-                    // Decoding only this chunk can break a multi-byte UTF-8 character that
-                    // straddles two reads.
-                    sBuffer = new string(Encoding.UTF8.GetChars(buffer));
+                    // Only the bytes read are decoded. Decoding only this chunk can break a
+                    // multi-byte UTF-8 character that straddles two reads.
+                    sBuffer = new string(Encoding.UTF8.GetChars(buffer, 0, recChars));
 
                     _messageBuffer = _messageBuffer + sBuffer;
 
-                    // The test is > 0, not >= 0. A buffer that starts with '\n' is never split and
-                    // blocks every later message from being extracted.
-                    while (_messageBuffer.IndexOf('\n') > 0)
+                    // A buffer that starts with '\n' is split too: the empty line is reported as a
+                    // malformed command and the messages after it are still extracted.
+                    while (_messageBuffer.IndexOf('\n') >= 0)
                     {
 
                         // The newline stays part of the command text handed to
@@ -359,10 +369,8 @@ namespace PelvaTro.ControllerLibrary.Messaging
                 // incoming commands.
                 string messageString = response.ToString() + '\n';
 
-                // Sized by character count, so a response that needs more UTF-8 bytes than it has
-                // characters will not fit in this buffer.
-                byte[] baBuffer = new byte[messageString.Length];
-                Encoding.UTF8.GetBytes(messageString, 0, messageString.Length, baBuffer, 0);
+                // Sized by the UTF-8 bytes, so characters outside ASCII fit too.
+                byte[] baBuffer = Encoding.UTF8.GetBytes(messageString);
                 _serialPort.Write(baBuffer, 0, baBuffer.Length);
             }
             catch (Exception ex)
