@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Ports;
+using System.Threading;
+using Microsoft.Win32;
 using PelvaTro.CommandLibrary;
 using PelvaTro.CommandLibrary.Messaging;
 using Xunit;
@@ -29,6 +33,78 @@ namespace NetduinoConsole.Tests
             ComponentParameter parameter = Assert.Single(back.Parameters);
             Assert.Equal(new object[] { "SampleSize", 4, 10, "samples", true }, new[] { parameter.Name, parameter.Value, parameter.DefaultValue, parameter.Description, parameter.IsRequired });
             Assert.StartsWith("Could not deserialize Config file.", Assert.Throws<Exception>(() => ProjectConfig.DeSerialize(path)).Message);
+
+            parameter.UpdateValue(this, new Version(1, 2));
+            ProjectConfig.Serialize(loaded, path);
+            Assert.Contains("System.Version is not part of a project.", Assert.Throws<Exception>(() => ProjectConfig.DeSerialize(path)).Message);
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void RegistryKeysAreWritableAndKeepValuesAsStored()
+        {
+            const string key = @"HKEY_CURRENT_USER\Software\Netduino Console Tests\Keys";
+            if (RegistrySupport.KeyExists(key)) RegistrySupport.DeleteKey(key);
+            RegistrySupport.CreateKey(key + @"\A", "first").Close();
+            using (RegistryKey existing = RegistrySupport.CreateKey(key + @"\A"))
+                existing.SetValue("Path", @"%HOME%\bin", RegistryValueKind.ExpandString);
+            Assert.Equal("first", RegistrySupport.GetValue(key + @"\A", "", null));
+
+            RegistrySupport.RenameValue(key + @"\A", "Path", "Folder");
+            RegistrySupport.CopyKey(key + @"\A", key + @"\B").Close();
+            using (RegistryKey copy = RegistrySupport.GetKey(key + @"\B"))
+                Assert.Equal(@"%HOME%\bin", copy.GetValue("Folder", null, RegistryValueOptions.DoNotExpandEnvironmentNames));
+            RegistrySupport.DeleteKey(key);
+        }
+
+        [Fact]
+        public void ClearFolderEmptiesNestedFolders()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "a", "b"));
+            File.WriteAllText(Path.Combine(folder, "a", "b", "c.txt"), "c");
+            Assert.True(CommandSupport.ClearFolder(folder));
+            Assert.Empty(Directory.GetFileSystemEntries(folder));
+            Directory.Delete(folder);
+        }
+
+        [Fact]
+        public void FileIsReleasedOnceItStopsGrowingAndIsClosed()
+        {
+            string path = Path.GetTempFileName();
+            var writer = new FileStream(path, FileMode.Open, FileAccess.Write, FileShare.ReadWrite);
+            var growing = new Thread(() =>
+            {
+                for (int i = 0; i < 15; i++) { writer.WriteByte(1); writer.Flush(); Thread.Sleep(100); }
+                writer.Close();
+            });
+            growing.Start();
+            Assert.True(CommandSupport.IsFileReleased(path, 1, true));
+            growing.Join();
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void SerialMessagingTakesANewPortReconnectsAndSkipsBlankLines()
+        {
+            using (var cable = new Board(program: null))
+            {
+                var messaging = new SerialMessaging("PortName=nowhere");
+                var received = new BlockingCollection<ControllerResponse>();
+                messaging.MessageReceived += received.Add;
+                messaging.ConnectionString = "PortName=" + cable.ConsolePort;
+                messaging.Connect();
+                messaging.Disconnect();
+                messaging.Connect();
+                var board = new SerialPort(Path.Combine(cable.Folder, "COM1"));
+                board.Open();
+                board.WriteLine("\n030000pong");
+                ControllerResponse response;
+                Assert.True(received.TryTake(out response, 5000));
+                Assert.Equal("pong", response.MessageContent);
+                board.Close();
+                messaging.Dispose();
+            }
         }
 
         [Fact]

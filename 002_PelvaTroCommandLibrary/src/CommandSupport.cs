@@ -457,6 +457,8 @@ namespace PelvaTro.CommandLibrary
             // passes.
             while (!TimeoutOccurred && (FileLockTimeout == 0 || System.Environment.TickCount < ExitTime))
             {
+                // FileInfo keeps the length it read first; Refresh reads the file's size now.
+                fInfo.Refresh();
                 if (fInfo.Length > FileSizeCheck)
                 {
                     FileSizeCheck = fInfo.Length;
@@ -577,6 +579,7 @@ namespace PelvaTro.CommandLibrary
 
             while (!TimeoutOccurred && (FileLockTimeout == 0 || System.Environment.TickCount < ExitTime))
             {
+                fInfo.Refresh();
                 if (fInfo.Length > FileSizeCheck)
                 {
                     FileSizeCheck = fInfo.Length;
@@ -649,6 +652,7 @@ namespace PelvaTro.CommandLibrary
 
             while (!TimeoutOccurred && (FileLockTimeout == 0 || System.Environment.TickCount < ExitTime))
             {
+                fInfo.Refresh();
                 if (fInfo.Length > FileSizeCheck)
                 {
                     FileSizeCheck = fInfo.Length;
@@ -786,11 +790,13 @@ namespace PelvaTro.CommandLibrary
                 // case-sensitive, e.g. "Foo.dll".
                 if (fv.FileName.Substring(fv.FileName.LastIndexOf(@"\") + 1) == AssemblyName)
                 {
+                    AppDomain.Unload(eDomain);
                     return Path.GetDirectoryName(fv.FileName);
                 }
             }
 
             // Empty string when no referenced assembly matches.
+            AppDomain.Unload(eDomain);
             return "";
         }
         
@@ -801,8 +807,8 @@ namespace PelvaTro.CommandLibrary
         /// <returns>Boolean indicating success</returns>
         public static bool ClearFolder(string folderPath)
         {
-            // Files across all subfolders go first so the directory pass meets no files; the
-            // folder itself is kept.
+            // Files across all subfolders go first, then each subfolder with the folders inside
+            // it; the folder itself is kept.
             foreach (string file in Directory.GetFiles(folderPath, "*.*", SearchOption.AllDirectories))
             {
                 try
@@ -819,7 +825,7 @@ namespace PelvaTro.CommandLibrary
             {
                 try
                 {
-                    Directory.Delete(dir);
+                    Directory.Delete(dir, true);
                 }
                 catch
                 {
@@ -879,11 +885,12 @@ namespace PelvaTro.CommandLibrary
         /// <returns></returns>
         public static string GetAvailableRam()
         {
-            PerformanceCounter ramCounter = new PerformanceCounter("Memory", "Available MBytes");
-
-            // Available MBytes is an instantaneous counter, so the first NextValue already holds
-            // the current figure, in megabytes.
-            return ramCounter.NextValue().ToString();
+            using (PerformanceCounter ramCounter = new PerformanceCounter("Memory", "Available MBytes"))
+            {
+                // Available MBytes is an instantaneous counter, so the first NextValue already
+                // holds the current figure, in megabytes.
+                return ramCounter.NextValue().ToString();
+            }
         }
         
         /// <summary>
@@ -895,7 +902,7 @@ namespace PelvaTro.CommandLibrary
             OperatingSystem os = Environment.OSVersion;
             Version vs = os.Version;
 
-            return vs.Major + "." + vs.Minor + "." + vs.Revision + "." + vs.Build;
+            return vs.Major + "." + vs.Minor + "." + vs.Build + "." + vs.Revision;
         }
 
         /// <summary>
@@ -913,7 +920,9 @@ namespace PelvaTro.CommandLibrary
             // result is total free bytes in decimal megabytes, ignoring per-user quotas:
             // 250,000,000,000 bytes gives 250000.
             bool success = GetDiskFreeSpaceEx(DriveLetter + @":\", out FreeBytesAvailable, out TotalNumberOfBytes, out TotalNumberOfFreeBytes);
-            
+            if (!success)
+                throw new Exception("Could not read the free space of drive " + DriveLetter + ".");
+
             //return the convert value
             return (long)TotalNumberOfFreeBytes/(int)(1000000);
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.CompilerServices;
 using PelvaTro.CommandLibrary.Messaging;
@@ -59,6 +60,7 @@ namespace PelvaTro.CommandLibrary
                 {
 
                     BinaryFormatter b = new BinaryFormatter();
+                    b.Binder = new ProjectBinder();
                     config = (ProjectConfig)b.Deserialize(openFileStream);
                     if (config._components == null)
                         config._components = new List<ComponentInfo>();
@@ -126,6 +128,31 @@ namespace PelvaTro.CommandLibrary
 
             ComponentParameter p2 = new ComponentParameter(p.Name, p.Value, p.DefaultValue, p.Description, p.IsRequired, component.InstanceId);
             component.Parameters.Add(p2);
+        }
+
+        /// <summary>
+        /// Lets a project file name only the types a project is made of: this library's own, the
+        /// primitive types, strings, decimals and dates, and lists and arrays of these. Any other
+        /// type stops the read.
+        /// </summary>
+        private sealed class ProjectBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !IsProjectType(type))
+                    throw new SerializationException("Type " + typeName + " is not part of a project.");
+                return type;
+            }
+
+            private static bool IsProjectType(Type type)
+            {
+                if (type.IsArray)
+                    return IsProjectType(type.GetElementType());
+                if (type.IsGenericType)
+                    return type.GetGenericTypeDefinition() == typeof(List<>) && IsProjectType(type.GetGenericArguments()[0]);
+                return type.Assembly == typeof(ProjectConfig).Assembly || type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime);
+            }
         }
     }
 }

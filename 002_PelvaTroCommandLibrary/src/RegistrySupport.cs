@@ -50,7 +50,10 @@ namespace PelvaTro.CommandLibrary
             string[] names = null;
             RegistryKey key = GetRootKey(KeyType).OpenSubKey(KeySubPath);
             if (key != null)
-                names = GetRootKey(KeyType).OpenSubKey(KeySubPath).GetSubKeyNames();
+            {
+                names = key.GetSubKeyNames();
+                key.Close();
+            }
             return names;
         }
 
@@ -73,16 +76,16 @@ namespace PelvaTro.CommandLibrary
         }
 
         /// <summary>
-        /// An existing key is opened rather than recreated. A non-null default is written through
-        /// SetValue as a string value named "(Defualt)".
+        /// An existing key is opened writable rather than recreated. A non-null default is written
+        /// through SetValue as the key's default (unnamed) string value.
         /// </summary>
         public static RegistryKey CreateKey(RegistyKeyType KeyType, string KeySubPath, object KeyDefaultValue)
         {
-            RegistryKey rk = GetRootKey(KeyType).OpenSubKey(KeySubPath);
+            RegistryKey rk = GetRootKey(KeyType).OpenSubKey(KeySubPath, true);
             if (rk == null)
                 rk = GetRootKey(KeyType).CreateSubKey(KeySubPath);
             if (KeyDefaultValue != null)
-                SetValue(KeyType, KeySubPath, "(Defualt)", KeyDefaultValue);
+                SetValue(KeyType, KeySubPath, "", KeyDefaultValue);
             return rk;
         }
 
@@ -154,19 +157,22 @@ namespace PelvaTro.CommandLibrary
 
         /// <summary>
         /// Copies the values of the source key into a new key, and with Recursive also copies every
-        /// subkey depth-first under the same relative names. The destination must not exist yet, or
-        /// the method throws before anything is written. Each value is written with the kind read
-        /// from the source, so a DWord stays a DWord instead of becoming a string.
+        /// subkey depth-first under the same relative names. The source must exist and the
+        /// destination must not exist yet, or the method throws before anything is written. Each
+        /// value is written as stored, with the kind read from the source, so a DWord stays a DWord
+        /// instead of becoming a string and an expandable string keeps its variables.
         /// </summary>
         public static RegistryKey CopyKey(RegistyKeyType KeyType, string KeySubPath, RegistyKeyType NewKeyType, string NewKeySubPath, bool Recursive)
         {
+            if (!KeyExists(KeyType, KeySubPath))
+                throw new KeyNotFoundException("Key does not exist");
             if (KeyExists(NewKeyType, NewKeySubPath))
                 throw new KeyNotFoundException("New Key already exists");
 
             RegistryKey nrk = CreateKey(NewKeyType, NewKeySubPath);
             string[] ValueNames = ListValues(KeyType, KeySubPath);
             foreach (string ValueName in ValueNames)
-                SetValue(NewKeyType, NewKeySubPath, ValueName, GetValue(KeyType, KeySubPath, ValueName, ""), GetValueType(KeyType, KeySubPath, ValueName));
+                SetValue(NewKeyType, NewKeySubPath, ValueName, GetStoredValue(KeyType, KeySubPath, ValueName), GetValueType(KeyType, KeySubPath, ValueName));
             if (Recursive)
             {
                 string[] SubKeyNames = ListKeys(KeyType, KeySubPath);
@@ -174,7 +180,7 @@ namespace PelvaTro.CommandLibrary
                     CopyKey(KeyType,
                         KeySubPath + "\\" + KeyName,
                         NewKeyType,
-                        NewKeySubPath + "\\" + KeyName, true);
+                        NewKeySubPath + "\\" + KeyName, true).Close();
             }
             return nrk;
         }
@@ -238,6 +244,8 @@ namespace PelvaTro.CommandLibrary
             try
             {
                 string[] names = ListKeys(KeyType, KeySubPath);
+                if (names == null)
+                    return;
                 foreach (string key in names)
                     rk.DeleteSubKeyTree(KeySubPath + "\\" + key);
             }
@@ -311,6 +319,17 @@ namespace PelvaTro.CommandLibrary
             {
                 if (rk != null)
                     rk.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The value as stored, for copying: an expandable string keeps its variables unexpanded.
+        /// </summary>
+        private static object GetStoredValue(RegistyKeyType KeyType, string KeySubPath, string ValueName)
+        {
+            using (RegistryKey rk = GetRootKey(KeyType).OpenSubKey(KeySubPath))
+            {
+                return rk.GetValue(ValueName, "", RegistryValueOptions.DoNotExpandEnvironmentNames);
             }
         }
 
@@ -412,8 +431,14 @@ namespace PelvaTro.CommandLibrary
             RegistryKey rk = GetKey(KeyType, KeySubPath, true);
             if (rk == null)
                 rk = CreateKey(KeyType, KeySubPath);
-            rk.SetValue(ValueName, Value, ValueKind);
-            rk.Close();
+            try
+            {
+                rk.SetValue(ValueName, Value, ValueKind);
+            }
+            finally
+            {
+                rk.Close();
+            }
         }
 
         public static void RenameValue(string KeyPath, string OldValueName, string NewValueName)
@@ -433,9 +458,9 @@ namespace PelvaTro.CommandLibrary
                 throw new KeyNotFoundException("Key does not exist");
             if (!ValueExists(KeyType, KeySubPath, OldValueName))
                 throw new KeyNotFoundException("Value does not exist");
-            object Value = GetValue(KeyType, KeySubPath, OldValueName, "");
-            // Reading the kind keeps binary, numeric and multi-string values in their stored form
-            // under the new name.
+            object Value = GetStoredValue(KeyType, KeySubPath, OldValueName);
+            // Reading the stored value and its kind keeps binary, numeric, multi-string and
+            // expandable string values in their stored form under the new name.
             RegistryValueKind ValueKind = GetValueType(KeyType, KeySubPath, OldValueName);
             // The new name is written before the old one is removed. If the write fails, the value
             // still exists under its old name.

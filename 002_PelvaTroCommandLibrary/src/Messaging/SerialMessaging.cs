@@ -58,8 +58,7 @@ namespace PelvaTro.CommandLibrary.Messaging {
             _serialPort.Parity = _partity;
             _serialPort.BaudRate =  _baudRate;
             _serialPort.DataBits = _dataBits;
-            // Stop bits are parsed into _stopBits but not copied to the port here, so the port
-            // keeps its own stop-bit setting.
+            _serialPort.StopBits = _stopBits;
             _serialPort.ReadTimeout = _readTimeout;
             _serialPort.DataReceived += new SerialDataReceivedEventHandler(serialPort_DataReceived);
         }
@@ -68,13 +67,21 @@ namespace PelvaTro.CommandLibrary.Messaging {
         public string ConnectionString {
             get { return _connectionString; }
             set {
-                // Settings are only parsed into fields here; a port that already exists keeps its
-                // earlier values.
+                // A closed port that already exists takes the new settings, so Connect opens
+                // with them.
                 if(_serialPort != null && _serialPort.IsOpen)
                     throw new Exception("Serial port must be closed to set connection string parameters.");
 
                 ResolveConnectionString(value);
                 _connectionString = value;
+                if(_serialPort != null) {
+                    _serialPort.PortName = _portName;
+                    _serialPort.Parity = _partity;
+                    _serialPort.BaudRate = _baudRate;
+                    _serialPort.DataBits = _dataBits;
+                    _serialPort.StopBits = _stopBits;
+                    _serialPort.ReadTimeout = _readTimeout;
+                }
             }
         }
 
@@ -97,10 +104,8 @@ namespace PelvaTro.CommandLibrary.Messaging {
             try {
                 if(_serialPort.IsOpen)
                     _serialPort.Close();
-                // The port is disposed and set to null, so after Disconnect this instance cannot
-                // Connect, Send or Dispose again without a null reference.
+                // The port is disposed but kept, so this instance can Connect again.
                 _serialPort.Dispose();
-                _serialPort = null;
                 _isConnected = false;
                 
                 if(Disconnected != null)
@@ -176,10 +181,10 @@ namespace PelvaTro.CommandLibrary.Messaging {
                     _responseBuffer += rawResponse;
 
                     // Cuts each complete newline-terminated line into the queue and keeps a
-                    // partial tail for the next event. The test is "> 0", so a buffer beginning
-                    // with '\n' stops the loop and that newline stays at the front.
-                    while(_responseBuffer.IndexOf('\n') > 0) {
-                        _responseQueue.Enqueue(_responseBuffer.Substring(0, _responseBuffer.IndexOf('\n')));
+                    // partial tail for the next event. A blank line is dropped.
+                    while(_responseBuffer.IndexOf('\n') >= 0) {
+                        if(_responseBuffer.IndexOf('\n') > 0)
+                            _responseQueue.Enqueue(_responseBuffer.Substring(0, _responseBuffer.IndexOf('\n')));
                         _responseBuffer = _responseBuffer.Substring(_responseBuffer.IndexOf('\n') + 1);
                     }
 
