@@ -279,21 +279,27 @@ namespace NetduinoConsole.Tests
             Assert.Empty(Rows(_console, "lvMessages"));
         }
     
-        [Fact]
-        public void PropertyGridKeepsAliasesUniqueAndNotBlank()
+        /// <summary>Opens, with File > Open, a copy of the project with a second component "Tilt".</summary>
+        private string OpenWithTilt(string name)
         {
-            string two = Path.Combine(_board.Folder, "Two.ccf");
+            string path = Path.Combine(_board.Folder, name);
             ProjectConfig config = ProjectConfig.DeSerialize(_project);
             ComponentInfo second = ProjectConfig.DeSerialize(_project).Components[0];
             second.Alias = "Tilt";
             config.Components.Add(second);
-            ProjectConfig.Serialize(config, two);
+            ProjectConfig.Serialize(config, path);
             _console.Post("mnuOpen");
-            ConsoleProgram.AnswerFileDialog(Ui.Field<OpenFileDialog>(_console.Main, "dlgOpen"), two);
+            ConsoleProgram.AnswerFileDialog(Ui.Field<OpenFileDialog>(_console.Main, "dlgOpen"), path);
+            Assert.True(Board.WaitUntil(() => _console.Do(f => Ui.Field<ToolStripMenuItem>(f, "mnuRecent").DropDownItems[0].Text) == path, 10000));
+            return path;
+        }
 
+        [Fact]
+        public void PropertyGridKeepsAliasesUniqueAndNotBlank()
+        {
+            string two = OpenWithTilt("Two.ccf");
             TreeView tree = Ui.Field<TreeView>(_console.Main, "tvProject");
             PropertyGrid grid = Ui.Field<PropertyGrid>(_console.Main, "pgComponent");
-            Assert.True(Board.WaitUntil(() => _console.Do(f => Ui.Field<ToolStripMenuItem>(f, "mnuRecent").DropDownItems[0].Text) == two, 10000));
             Assert.Equal(new[] { "Accelerometer(1)", "Tilt" }, _console.Do(f => tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray()));
             _console.Do(f => tree.SelectedNode = tree.Nodes[0].Nodes[0]);
             ComponentInfo info = _console.Do(f => (ComponentInfo)grid.SelectedObject);
@@ -319,6 +325,52 @@ namespace NetduinoConsole.Tests
             OpenRecent(_project);
         }
     
+        [Fact]
+        public void ProjectSettingsShowTheChosenComponentAndKeepOnlyWhatIsApplied()
+        {
+            string pair = OpenWithTilt("Pair.ccf");
+            TreeView tree = Ui.Field<TreeView>(_console.Main, "tvProject");
+            Func<Form> openOnTilt = () =>
+            {
+                _console.Main.BeginInvoke(new Action(() => typeof(frmMain).GetMethod("tvProject_NodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(_console.Main, new object[] { tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0].Nodes[1], MouseButtons.Left, 2, 0, 0) })));
+                Form window = ConsoleProgram.WaitForWindow("frmProjectSettings");
+                Assert.True(Board.WaitUntil(() => window.Visible, 10000));
+                ConsoleProgram.On(window, () => { });
+                return window;
+            };
+
+            // Opened on the second component; a new control library shows its own alias and no
+            // plugin; Cancel without applying leaves the project as it was.
+            Form settings = openOnTilt();
+            ConsoleProgram.On(settings, () =>
+            {
+                Assert.Equal("Tilt", Ui.Field<TextBox>(settings, "txtAlias").Text);
+                Ui.Field<TextBox>(settings, "txtAlias").Text = "Level";
+            });
+            ConsoleProgram.Handle(settings, "btnBrowseControl_Click");
+            ConsoleProgram.AnswerFileDialog(Ui.Field<OpenFileDialog>(settings, "dlgOpen"), Path.Combine(Board.Bin, "PelvaTroCommandLibraryControls.dll"));
+            Form parameters = ConsoleProgram.WaitForWindow("frmComponentParams");
+            ConsoleProgram.On(parameters, () => Ui.Field<Button>(parameters, "btnOK").PerformClick());
+            Assert.True(ConsoleProgram.WaitClosed(parameters));
+            ConsoleProgram.On(settings, () => Assert.Equal(new[] { "PelvaTroCommandLibraryControls(1)", "" },
+                new[] { Ui.Field<TextBox>(settings, "txtAlias").Text, Ui.Field<TextBox>(settings, "txtControllerLibrary").Text }));
+            ConsoleProgram.Handle(settings, "btnCancel_Click");
+            Assert.Equal("Apply changes to settings?", ConsoleProgram.AnswerMessageBox(1));
+            Assert.True(ConsoleProgram.WaitClosed(settings));
+            ComponentInfo tilt = _console.Do(f => (ComponentInfo)tree.Nodes[0].Nodes[1].Tag);
+            Assert.Equal(new[] { "Tilt", Path.Combine(Board.Bin, "PelvaTroControllerLibraryControl.dll") }, new[] { tilt.Alias, tilt.ControllerPluginLibrary });
+
+            // OK, answering Yes to apply, saves the edits.
+            settings = openOnTilt();
+            ConsoleProgram.On(settings, () => Ui.Field<TextBox>(settings, "txtProjectName").Text = "Pair");
+            ConsoleProgram.Handle(settings, "btnOK_Click");
+            Assert.Equal("Apply changes to settings?", ConsoleProgram.AnswerMessageBox());
+            Assert.True(ConsoleProgram.WaitClosed(settings));
+            Assert.Equal("Pair", ProjectConfig.DeSerialize(pair).ProjectName);
+            OpenRecent(_project);
+        }
+
         [Fact]
         public void LayoutPanelsOptionsAndAbout()
         {
@@ -380,6 +432,13 @@ namespace NetduinoConsole.Tests
             _console.Post("mnuOpen");
             ConsoleProgram.AnswerFileDialog(Ui.Field<OpenFileDialog>(_console.Main, "dlgOpen"), copy);
             Assert.True(Board.WaitUntil(() => recent().FirstOrDefault() == copy, 10000));
+
+            // A file that is no project is refused, and the project can still be closed.
+            string broken = Path.Combine(_board.Folder, "Broken.ccf");
+            File.WriteAllText(broken, "no project");
+            _console.Post("mnuOpen");
+            ConsoleProgram.AnswerFileDialog(Ui.Field<OpenFileDialog>(_console.Main, "dlgOpen"), broken);
+            Assert.StartsWith("Unable to open project configuration.", ConsoleProgram.AnswerMessageBox());
 
             _console.Click("mnuCloseProject");
             Assert.Equal(0, _console.Do(f => tree.Nodes[0].Nodes.Count));

@@ -69,13 +69,13 @@ namespace NetduinoConsole.Tests
             return found;
         }
 
-        /// <summary>Answers the message box that opens with its first button and gives its text.</summary>
-        public static string AnswerMessageBox()
+        /// <summary>Answers the message box that opens with one of its buttons (the first by default) and gives its text.</summary>
+        public static string AnswerMessageBox(int button = 0)
         {
             Form box = null;
             Assert.True(Board.WaitUntil(() => (box = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, 20000), "no message box opened");
             string text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
-            On(box, () => ((Button[])box.GetType().GetField("buttons", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box))[0].PerformClick());
+            On(box, () => ((Button[])box.GetType().GetField("buttons", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box))[button].PerformClick());
             Assert.True(WaitClosed(box, 20000), "the message box did not close");
             return text;
         }

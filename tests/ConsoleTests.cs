@@ -54,5 +54,13 @@ namespace NetduinoConsole.Tests
                 Assert.StartsWith("Netduino Console - Demo", f.Text);
             });
         }
+
+        [Fact]
+        public void IntColumnsSortEqualValuesAsEqual()
+        {
+            var sorter = new ColumnSorter(0, SortOrder.Ascending, "int");
+            Func<string, string, int> compare = (x, y) => sorter.Compare(new ListViewItem(x), new ListViewItem(y));
+            Assert.Equal(new[] { 0, -1, 1 }, new[] { compare("7", "7"), compare("2", "10"), compare("10", "2") });
+        }
     }
 }

@@ -99,5 +99,14 @@ namespace PelvaTro.CommandLibrary
         /// </summary>
         [Category("Component State"), ReadOnly(true), Description("The operation state of the controller plugin")]
         public OpertaionState ControllerPluginState { get; set; }
+
+        /// <summary>
+        /// A copy of the component's settings to edit apart from the project; it shares the
+        /// parameter collection.
+        /// </summary>
+        public ComponentInfo Clone()
+        {
+            return (ComponentInfo)MemberwiseClone();
+        }
     }
 }

@@ -97,13 +97,14 @@ namespace NetduinoConsole
                 case "int":
                     // Convert to int and compare.
                     if (Convert.ToInt32(listViewX.SubItems[_columnToSort].Text)
-                        <= Convert.ToInt32(listViewY.SubItems[_columnToSort].Text))
+                        < Convert.ToInt32(listViewY.SubItems[_columnToSort].Text))
                     {
                         compareResult = -1;
                     }
                     else
                     {
-                        compareResult = 1;
+                        compareResult = Convert.ToInt32(listViewX.SubItems[_columnToSort].Text)
+                            == Convert.ToInt32(listViewY.SubItems[_columnToSort].Text) ? 0 : 1;
                     }
                     break;
                 default: //Compare the two items case insensitively

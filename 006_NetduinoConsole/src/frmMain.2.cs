@@ -124,7 +124,7 @@ namespace NetduinoConsole
 
         private void mnuCloseProject_Click(object sender, EventArgs e)
         {
-            if (_state == OpertaionState.Running || _cmd.IsConnected)
+            if (_state == OpertaionState.Running || (_cmd != null && _cmd.IsConnected))
             {
                 switch (MessageBox.Show(this, "The project is currently running. Stop project before closing?", "Unload Project", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
                 {

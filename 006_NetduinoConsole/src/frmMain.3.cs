@@ -229,7 +229,7 @@ namespace NetduinoConsole
                 if (Prompt)
                 {
                     dlgSave.InitialDirectory = CommandSupport.GetAppPath();
-                    dlgSave.Filter = "Config service files (*.csf)|*.csf|All files (*.*)|*.*";
+                    dlgSave.Filter = DEFAULT_FILTER;
                     dlgSave.FileName = _config.ProjectName + ".ccf";
 
                     DialogResult result = dlgSave.ShowDialog(this);
@@ -434,8 +434,13 @@ namespace NetduinoConsole
                 if (componentNode.SelectedImageKey != imageKey)
                     componentNode.SelectedImageKey = imageKey;
 
-                if (pgComponent.SelectedObject == (ComponentInfo)componentNode.Tag)
+                // A grid showing this node's component follows it to the config's object, which
+                // Project Settings replaces when it saves.
+                if (componentNode.Tag != null && pgComponent.SelectedObject == (ComponentInfo)componentNode.Tag)
+                {
+                    pgComponent.SelectedObject = c;
                     pgComponent.Refresh();
+                }
 
                 if (c.Parameters != null)
                 {
@@ -490,8 +495,9 @@ namespace NetduinoConsole
             }
 
             // Second pass: drops tree nodes and panel controls whose ComponentInfo is no longer in
-            // the config. Components are compared by reference.
-            foreach (TreeNode node in root.Nodes)
+            // the config. Components are compared by reference. The pass runs over a copy of the
+            // nodes, since each removal shifts the collection.
+            foreach (TreeNode node in new System.Collections.ArrayList(root.Nodes))
             {
                 ComponentInfo nodeTagInfo = null;
 

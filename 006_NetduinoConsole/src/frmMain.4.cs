@@ -275,7 +275,7 @@ namespace NetduinoConsole
                 TimeSpan dt2 = new TimeSpan(_lastPingTime.Ticks);
                 // Appends the time since _lastPingTime to the logged text; clearing _pinging
                 // allows the next ping to be sent.
-                response.MessageContent += ", " + dt1.Subtract(dt2).Milliseconds.ToString() + "ms";
+                response.MessageContent += ", " + ((int)dt1.Subtract(dt2).TotalMilliseconds).ToString() + "ms";
                 _pinging = false;
             }
             else if (response.ResponseType == Messaging.ControllerResponseType.BeginStreamReponse)

@@ -301,7 +301,7 @@ namespace NetduinoConsole
                 }
                 RefreshConsole();
             }
-
+            frmProject.Dispose();
         }
 
         /// <summary>
@@ -423,6 +423,7 @@ namespace NetduinoConsole
                 // button or menu it is only logged as a warning.
                 if (sender.ToString()=="Connect")
                 {
+                    btnPing.Enabled = true;
                     throw new Exception("Ping response timeout. Controller is not responding.");
                 }
                 ControllerResponse result = new ControllerResponse();
@@ -585,6 +586,7 @@ namespace NetduinoConsole
                     }
                 }
             }
+            frm.Dispose();
         }
         #endregion
     }

@@ -68,10 +68,11 @@ namespace NetduinoConsole
                 newItem.Text = component.Alias;
                 newItem.SubItems.Add(component.Assemblyname);
                 newItem.SubItems.Add(Path.GetFileNameWithoutExtension(component.ControllerPluginLibrary));
-                // The Tag holds the same ComponentInfo object that is in _config.Components. Edits
-                // made through the detail fields change the config objects before Apply is
-                // pressed.
-                newItem.Tag = component;
+                // The Tag holds a copy of the ComponentInfo in _config.Components, so edits made
+                // through the detail fields reach the config only when they are saved.
+                newItem.Tag = component.Clone();
+                if (component == _selectedComponent)
+                    _selectedComponent = (ComponentInfo)newItem.Tag;
                 lvComponents.Items.Add(newItem);
             }
 
@@ -187,6 +188,10 @@ namespace NetduinoConsole
         {
             epSettings.SetError(txtProjectName, "");
             epSettings.SetError(txtConsoleConnectionString, "");
+            epSettings.SetError(txtControllerConnectionString, "");
+            epSettings.SetError(txtAlias, "");
+            epSettings.SetError(btnBrowseControl, "");
+            epSettings.SetError(btnBrowsePlugin, "");
         }
 
         private void SettingsChanged(object sender, EventArgs e)
@@ -225,8 +230,8 @@ namespace NetduinoConsole
                         blnRet = true;
                         break;
                     case DialogResult.Yes:
-                        _settingsChanged = true;
-                        blnRet = true;
+                        // Saving sets _settingsChanged; a failed check keeps the form open.
+                        blnRet = SaveSettings();
                         break;
                     default:
                         break;
@@ -337,6 +342,7 @@ namespace NetduinoConsole
                 lvComponents.SelectedItems[0].Tag = comp;
                 btnApply.Enabled = true;
             }
+            frm.Dispose();
         }
 
         private void lnkAddComponent_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -388,6 +394,7 @@ namespace NetduinoConsole
                     // Cleared first, so the selection change caused by the removal does not check
                     // the row being removed.
                     liSelectedItem = null;
+                    _invalid = false;
                     lvComponents.Items.Remove(lvComponents.SelectedItems[0]);
                     btnApply.Enabled = true;
                 }
@@ -513,8 +520,8 @@ namespace NetduinoConsole
                 if (dlgOpen.ShowDialog(this) == DialogResult.OK)
                 {
                     // The row gets a fresh ComponentInfo. Its alias, description and parameters
-                    // are regenerated, not carried over. The alias search still sees this row's
-                    // old alias as taken.
+                    // are regenerated, not carried over, and the detail fields show them. The
+                    // alias search still sees this row's old alias as taken.
                     ComponentInfo ciNew = LoadComponent(dlgOpen.FileName, "PelvaTro.CommandLibrary.Controls.ComponentControl");
 
                     ListViewItem liComponent = lvComponents.SelectedItems[0];
@@ -522,6 +529,8 @@ namespace NetduinoConsole
                     liComponent.SubItems[1].Text = ciNew.Assemblyname;
                     liComponent.SubItems[2].Text = ciNew.ControllerPluginLibrary;
                     liComponent.Tag = ciNew;
+                    liSelectedItem = null;
+                    lvComponents_SelectedIndexChanged(this, null);
                     lnkComponentParameters_LinkClicked(this, null);
                     btnApply.Enabled = true;
                 }
@@ -721,8 +730,9 @@ namespace NetduinoConsole
 
         private void frmProjectSettings_Shown(object sender, EventArgs e)
         {
-            // Selects the first row so the detail fields are filled when the form appears.
-            if (lvComponents.Items.Count > 0)
+            // Selects the first row, unless a component was asked for, so the detail fields are
+            // filled when the form appears.
+            if (lvComponents.Items.Count > 0 && lvComponents.SelectedItems.Count == 0)
             {
                 lvComponents.Items[0].Selected = true;
             }
