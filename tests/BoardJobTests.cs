@@ -136,8 +136,12 @@ namespace NetduinoConsole.Tests
             using (var board = new Board())
             {
                 board.Ask("000101|" + Plugin, "06");
+                board.Ask("0200", "070300");
+                board.Ask("0300", "080300");
                 board.Send("0800");
                 Assert.True(board.WaitForOutput("Engine Polling", 2), board.Output);
+                board.Pin(59, "300");
+                System.Threading.Thread.Sleep(1500);
                 Assert.StartsWith("060301", board.Ask("000101|" + Plugin, "06"));
             }
         }

@@ -643,6 +643,9 @@ namespace PelvaTro.ControllerLibrary
         private void Messenger_Disconnected()
         {
             _isConnected = false;
+            // Plugins still running are stopped before Poll lets go of them; left running they
+            // would report to an engine that no longer lists them.
+            Stop();
             _messenger.Connected -= new ConnectionOpenEventHandler(Messenger_Connected);
             _messenger.Disconnected -= new ConnectionClosedEventHandler(Messenger_Disconnected);
             _messenger.MessageReceived -= new MessageReceivedEventHandler(Messenger_MessageReceived);

@@ -523,6 +523,7 @@ namespace NetduinoConsole
                         MessageBox.Show(this, "Settings will not take effect until project is re-initialized", "Apply Settings", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     RefreshConsole();
                 }
+                settings.Dispose();
             }
             else if (node.Tag is ComponentParameter)
             {
