@@ -159,7 +159,8 @@ namespace NetduinoConsole.Tests
             if (_port != null) _port.Close();
             foreach (Process process in new[] { _program, _socat })
             {
-                try { process.Kill(); process.WaitForExit(5000); } catch (Exception e) when (e is InvalidOperationException || e is NullReferenceException) { }
+                if (process == null) continue; // the cable alone has no board program
+                try { process.Kill(); process.WaitForExit(5000); } catch (InvalidOperationException) { }
             }
             Directory.Delete(Folder, true);
         }

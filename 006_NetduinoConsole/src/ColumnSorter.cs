@@ -95,17 +95,9 @@ namespace NetduinoConsole
                     Convert.ToDateTime(listViewY.SubItems[_columnToSort].Text));
                     break;
                 case "int":
-                    // Convert to int and compare.
-                    if (Convert.ToInt32(listViewX.SubItems[_columnToSort].Text)
-                        < Convert.ToInt32(listViewY.SubItems[_columnToSort].Text))
-                    {
-                        compareResult = -1;
-                    }
-                    else
-                    {
-                        compareResult = Convert.ToInt32(listViewX.SubItems[_columnToSort].Text)
-                            == Convert.ToInt32(listViewY.SubItems[_columnToSort].Text) ? 0 : 1;
-                    }
+                    // Convert to int and compare; equal values compare as 0.
+                    compareResult = Convert.ToInt32(listViewX.SubItems[_columnToSort].Text)
+                        .CompareTo(Convert.ToInt32(listViewY.SubItems[_columnToSort].Text));
                     break;
                 default: //Compare the two items case insensitively
                     // CaseInsensitiveComparer uses the current culture at construction to fold
