@@ -28,13 +28,9 @@ namespace PelvaTro.CommandLibrary
         /// <returns></returns>
         public static string GetAppName()
         {
-            string appName;
-
             // Names the process entry assembly, so the result is the host executable, not this
             // library.
-            appName = Assembly.GetEntryAssembly().GetName().Name;
-
-            return appName;
+            return Assembly.GetEntryAssembly().GetName().Name;
         }
         
         /// <summary>
@@ -43,13 +39,9 @@ namespace PelvaTro.CommandLibrary
         /// <returns></returns>
         public static string GetAppPath()
         {
-            string appPath;
-
             // Directory of the file holding this library, which can differ from the entry
             // executable's folder when the library is loaded from elsewhere.
-            appPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-
-            return appPath;
+            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
         }
         
         /// <summary>
@@ -58,11 +50,7 @@ namespace PelvaTro.CommandLibrary
         /// <returns></returns>
         public static string GetComputerName()
         {
-            string computerName;
-
-            computerName = Environment.MachineName;
-
-            return computerName;
+            return Environment.MachineName;
         }
         
         /// <summary>
@@ -71,13 +59,9 @@ namespace PelvaTro.CommandLibrary
         /// <returns></returns>
         public static string GetAppVersion()
         {
-            string appVersion;
-
             // Reports the version of whichever assembly called this method, not this library's
             // version.
-            appVersion = Assembly.GetCallingAssembly().GetName().Version.ToString();
-
-            return appVersion;
+            return Assembly.GetCallingAssembly().GetName().Version.ToString();
         }
         /// <summary>
         /// Current Application Path referencing the executing assembly
@@ -85,11 +69,7 @@ namespace PelvaTro.CommandLibrary
         /// <returns></returns>
         public static string GetAssemblyPath()
         {
-            string appPath;
-
-            appPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-
-            return appPath;
+            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
         }
         
         /// <summary>
@@ -191,7 +171,7 @@ namespace PelvaTro.CommandLibrary
                 errmsg = errmsg + " " + exc.Message;
 
             // Follows InnerException until null, outermost message first.
-            while (true == true)
+            while (true)
             {
                 exc = exc.InnerException;
                 if (exc != null)
@@ -263,10 +243,7 @@ namespace PelvaTro.CommandLibrary
             // digits. A null input throws from IsMatch.
             Regex re = new Regex(strRegex);
 
-            if (re.IsMatch(inputEmail))
-                return true;
-            else
-                return false;
+            return re.IsMatch(inputEmail);
         }
         
         /// <summary>
@@ -924,7 +901,7 @@ namespace PelvaTro.CommandLibrary
                 throw new Exception("Could not read the free space of drive " + DriveLetter + ".");
 
             //return the convert value
-            return (long)TotalNumberOfFreeBytes/(int)(1000000);
+            return (long)TotalNumberOfFreeBytes / 1000000;
         }
 
         /// <summary>

@@ -148,7 +148,6 @@ namespace PelvaTro.CommandLibrary
             get
             {
                 int foundIndex = -1;
-                ComponentParameter defaultParam = null;
 
                 for (int i = 0; i < this.Count; i++)
                 {
@@ -165,7 +164,7 @@ namespace PelvaTro.CommandLibrary
                 if (foundIndex > -1)
                     return base[foundIndex];
                 else
-                    return defaultParam;
+                    return null;
             }
         }
 

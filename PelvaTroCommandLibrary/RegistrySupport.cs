@@ -136,7 +136,7 @@ namespace PelvaTro.CommandLibrary
             RegistyKeyType NewKeyType = GetKeyType(NewKeyPath);
             string NewSubKeyPath = StripKeyType(NewKeyType, NewKeyPath);
 
-            return CopyKey(KeyType, SubKeyPath, NewKeyType, NewSubKeyPath); ;
+            return CopyKey(KeyType, SubKeyPath, NewKeyType, NewSubKeyPath);
         }
 
         public static RegistryKey CopyKey(string KeyPath, string NewKeyPath, bool Recursive)
@@ -147,7 +147,7 @@ namespace PelvaTro.CommandLibrary
             RegistyKeyType NewKeyType = GetKeyType(NewKeyPath);
             string NewSubKeyPath = StripKeyType(NewKeyType, NewKeyPath);
 
-            return CopyKey(KeyType, SubKeyPath, NewKeyType, NewSubKeyPath, Recursive); ;
+            return CopyKey(KeyType, SubKeyPath, NewKeyType, NewSubKeyPath, Recursive);
         }
 
         public static RegistryKey CopyKey(RegistyKeyType KeyType, string KeySubPath, RegistyKeyType NewKeyType, string NewKeySubPath)
@@ -512,16 +512,12 @@ namespace PelvaTro.CommandLibrary
         // Key support
         private static RegistyKeyType GetKeyType(string Path)
         {
-            RegistyKeyType KeyType = RegistyKeyType.HKEY_CLASSES_ROOT;
             if (Path.Length == 0)
                 throw new Exception("Path does not contain a root key");
             String UCPath = Path.ToUpper();
             foreach (string name in Enum.GetNames(typeof(RegistyKeyType)))
                 if (UCPath.StartsWith(name))
-                {
-                    KeyType = (RegistyKeyType)Enum.Parse(typeof(RegistyKeyType), name);
-                    return KeyType;
-                }
+                    return (RegistyKeyType)Enum.Parse(typeof(RegistyKeyType), name);
             throw new Exception("Path does not contain a root key");
         }
 
@@ -532,8 +528,7 @@ namespace PelvaTro.CommandLibrary
             // "HKEY_CURRENT_USER\\Software\\App" has a 17-character root, so Substring(18) returns
             // "Software\\App". A path that is only the root name, with no backslash, is too short
             // for this offset and throws.
-            string subPath = Path.Substring(RootStr.Length + 1);
-            return subPath;
+            return Path.Substring(RootStr.Length + 1);
         }
 
         /// <summary>

@@ -71,8 +71,7 @@ namespace PelvaTro.CommandLibrary
             {
                 try
                 {
-                    int index = ((_packetIndex) * PacketSize) + _packets[_packetIndex].Length;
-                    return index;
+                    return _packetIndex * PacketSize + _packets[_packetIndex].Length;
                 }
                 catch
                 {
@@ -90,7 +89,7 @@ namespace PelvaTro.CommandLibrary
             for (int i = 0; i < Stream.Length; i += PacketSize)
             {
                 int length = PacketSize;
-                if (!(i + length <= Stream.Length))
+                if (i + length > Stream.Length)
                     length = Stream.Length - i;
 
                 byte[] tempBytes = new byte[length];

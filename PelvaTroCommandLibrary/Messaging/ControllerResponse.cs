@@ -85,8 +85,8 @@ namespace PelvaTro.CommandLibrary.Messaging
                 throw new Exception("Response is missing content.");
 
             // Only one trailing '\n' is removed; a preceding '\r' stays in the message content.
-            if (responseContent.EndsWith('\n'.ToString()))
-                responseContent = responseContent.Substring(0, responseContent.Length - '\n'.ToString().Length);
+            if (responseContent.EndsWith(MESSAGE_TERMINATOR.ToString()))
+                responseContent = responseContent.Substring(0, responseContent.Length - 1);
 
             // Each two-character field is read with Convert.ToInt16, so non-numeric text throws
             // FormatException; a leading space, as in " 1", still parses.
@@ -143,8 +143,8 @@ namespace PelvaTro.CommandLibrary.Messaging
                     throw new Exception("Response Type not recognized.");
 
             }
-            int msgType = Convert.ToInt16(responseContent.Substring(2, 2));
-            switch (msgType)
+            int statusType = Convert.ToInt16(responseContent.Substring(2, 2));
+            switch (statusType)
             {
                 case 0:
                     cr.StatusType = MessageStatusType.Information;

@@ -47,8 +47,8 @@ namespace PelvaTro.CommandLibrary.Messaging {
         public static System.Collections.Hashtable ParseConnectionString(string connectionString) {
             System.Collections.Hashtable ht = new System.Collections.Hashtable();
 
-            string[] ary = connectionString.Split(';');
-            foreach (string part in ary) {
+            string[] parts = connectionString.Split(';');
+            foreach (string part in parts) {
                 string[] keyValuePair = part.Split('=');
                 string key = keyValuePair[0].Trim().ToLower();
                 string val = "";

@@ -40,7 +40,7 @@ namespace PelvaTro.CommandLibrary.Messaging {
 
         private string _portName = "";
         private int _baudRate = DEFAULT_BAUDRATE;
-        private Parity _partity = DEFAULT_PARITY;
+        private Parity _parity = DEFAULT_PARITY;
         private int _dataBits = DEFAULT_DATABITS;
         private StopBits _stopBits = DEFAULT_STOPBITS;
         private int _readTimeout = DEFAULT_TIMEOUT;
@@ -55,7 +55,7 @@ namespace PelvaTro.CommandLibrary.Messaging {
 
             _serialPort = new SerialPort();
             _serialPort.PortName = _portName;
-            _serialPort.Parity = _partity;
+            _serialPort.Parity = _parity;
             _serialPort.BaudRate =  _baudRate;
             _serialPort.DataBits = _dataBits;
             _serialPort.StopBits = _stopBits;
@@ -76,7 +76,7 @@ namespace PelvaTro.CommandLibrary.Messaging {
                 _connectionString = value;
                 if(_serialPort != null) {
                     _serialPort.PortName = _portName;
-                    _serialPort.Parity = _partity;
+                    _serialPort.Parity = _parity;
                     _serialPort.BaudRate = _baudRate;
                     _serialPort.DataBits = _dataBits;
                     _serialPort.StopBits = _stopBits;
@@ -130,19 +130,19 @@ namespace PelvaTro.CommandLibrary.Messaging {
                 throw new Exception("PortName is missing from connection string.");
 
             try {
-                int temp = (components["baudrate"] != null) ? Int32.Parse(components["baudrate"].ToString(), NumberStyles.Integer) : DEFAULT_BAUDRATE;
+                int baudRate = (components["baudrate"] != null) ? Int32.Parse(components["baudrate"].ToString(), NumberStyles.Integer) : DEFAULT_BAUDRATE;
                 // Accepted baud range is 9600 to 115200 inclusive; the throw inside the try is
                 // caught and reported as invalid.
-                if (temp < DEFAULT_BAUDRATE || temp > 115200)
+                if (baudRate < DEFAULT_BAUDRATE || baudRate > 115200)
                     throw new Exception();
-                _baudRate = temp;
+                _baudRate = baudRate;
             }
             catch (Exception) {
                 throw new Exception("Baudrate specified is invalid.");
             }
 
             try {
-                _partity = (components["parity"] != null) ? (Parity)Enum.Parse(typeof(Parity), components["parity"].ToString(), true) : DEFAULT_PARITY;
+                _parity = (components["parity"] != null) ? (Parity)Enum.Parse(typeof(Parity), components["parity"].ToString(), true) : DEFAULT_PARITY;
             }
             catch {
                 throw new Exception("Parity specified is invalid.");
@@ -150,16 +150,14 @@ namespace PelvaTro.CommandLibrary.Messaging {
 
             try {
                 // Int16.Parse means values outside -32768..32767 are reported as invalid.
-                int temp = (components["databits"] != null) ? Int16.Parse(components["databits"].ToString(), NumberStyles.Integer) : DEFAULT_DATABITS;
-                _dataBits = temp;
+                _dataBits = (components["databits"] != null) ? Int16.Parse(components["databits"].ToString(), NumberStyles.Integer) : DEFAULT_DATABITS;
             }
             catch {
                 throw new Exception("Databits specified is invalid.");
             }
 
             try {
-                int temp = (components["timeout"] != null) ? Int16.Parse(components["timeout"].ToString(), NumberStyles.Integer) : DEFAULT_TIMEOUT;
-                _readTimeout = temp;
+                _readTimeout = (components["timeout"] != null) ? Int16.Parse(components["timeout"].ToString(), NumberStyles.Integer) : DEFAULT_TIMEOUT;
             }
             catch {
                 throw new Exception("Timeout specified is invalid.");
@@ -182,16 +180,16 @@ namespace PelvaTro.CommandLibrary.Messaging {
 
                     // Cuts each complete newline-terminated line into the queue and keeps a
                     // partial tail for the next event. A blank line is dropped.
-                    while(_responseBuffer.IndexOf('\n') >= 0) {
-                        if(_responseBuffer.IndexOf('\n') > 0)
-                            _responseQueue.Enqueue(_responseBuffer.Substring(0, _responseBuffer.IndexOf('\n')));
-                        _responseBuffer = _responseBuffer.Substring(_responseBuffer.IndexOf('\n') + 1);
+                    while(_responseBuffer.IndexOf(ControllerResponse.MESSAGE_TERMINATOR) >= 0) {
+                        if(_responseBuffer.IndexOf(ControllerResponse.MESSAGE_TERMINATOR) > 0)
+                            _responseQueue.Enqueue(_responseBuffer.Substring(0, _responseBuffer.IndexOf(ControllerResponse.MESSAGE_TERMINATOR)));
+                        _responseBuffer = _responseBuffer.Substring(_responseBuffer.IndexOf(ControllerResponse.MESSAGE_TERMINATOR) + 1);
                     }
 
                     // Responses are raised on the serial port's event thread, not the UI thread,
                     // so Windows Forms handlers must marshal before touching controls.
                     while(_responseQueue.Count > 0) {
-                        ControllerResponse response = ControllerResponse.CreateResponse(_responseQueue.Dequeue().ToString());
+                        ControllerResponse response = ControllerResponse.CreateResponse(_responseQueue.Dequeue());
                         if (MessageReceived != null)
                             MessageReceived(response);
                     }
