@@ -3,6 +3,7 @@ namespace PelvaTro.ControllerLibrary
 	using System.Threading;
     using Microsoft.SPOT;
     using Microsoft.SPOT.Hardware; 
+	using SecretLabs.NETMF.Hardware.Netduino;
 	using PelvaTro.ControllerLibrary;
 
     public class Program
@@ -17,8 +18,8 @@ namespace PelvaTro.ControllerLibrary
 
 		private static void StartEngine()
 		{
-			// Status output line on pin 55, initially low.
-			cmd = new ControllerEngine(new OutputPort((Cpu.Pin)55, false));
+			// Status LED, initially off.
+			cmd = new ControllerEngine(new OutputPort(Pins.ONBOARD_LED, false));
             
 			if (cmd.State == OperationState.Loaded)
 				cmd.Poll();

@@ -75,7 +75,7 @@ namespace PelvaTro.ControllerLibrary
                 // The length check runs before the terminator is stripped, so "012\n" passes here.
                 // A null argument throws on .Length, and that exception is also turned into a
                 // plain Exception by the outer catch.
-                if (!(messageContent.Length >= 4))
+                if (messageContent.Length < 4)
                 {
                     throw new Exception("Message is missing content. Received " +
                                              messageContent.Length +
@@ -105,40 +105,40 @@ namespace PelvaTro.ControllerLibrary
                 // codes 12 to 99 throw.
                 switch (messageType)
                 {
-                    case (0):
+                    case 0:
                         newMessage.MessageType = CommandMessageType.LoadCommand;
                         break;
-                    case (1):
+                    case 1:
                         newMessage.MessageType = CommandMessageType.SetCommand;
                         break;
-                    case (2):
+                    case 2:
                         newMessage.MessageType = CommandMessageType.InitializeCommand;
                         break;
-                    case (3):
+                    case 3:
                         newMessage.MessageType = CommandMessageType.StartCommand;
                         break;
-                    case (4):
+                    case 4:
                         newMessage.MessageType = CommandMessageType.StopCommand;
                         break;
-                    case (5):
+                    case 5:
                         newMessage.MessageType = CommandMessageType.ExecuteCommand;
                         break;
-                    case (6):
+                    case 6:
                         newMessage.MessageType = CommandMessageType.PingCommand;
                         break;
-                    case (7):
+                    case 7:
                         newMessage.MessageType = CommandMessageType.QueryCommand;
                         break;
-                    case (8):
+                    case 8:
                         newMessage.MessageType = CommandMessageType.DisconnectCommand;
                         break;
-                    case (9):
+                    case 9:
                         newMessage.MessageType = CommandMessageType.BeginStreamCommand;
                         break;
-                    case (10):
+                    case 10:
                         newMessage.MessageType = CommandMessageType.ContinueStreamCommand;
                         break;
-                    case (11):
+                    case 11:
                         newMessage.MessageType = CommandMessageType.EndStreamCommand;
                         break;
                     default:

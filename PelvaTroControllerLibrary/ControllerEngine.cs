@@ -207,13 +207,13 @@ namespace PelvaTro.ControllerLibrary
 
             if (status)
             {
-                SendResponse(ControllerResponseType.InitializeResponse, MessageStatusType.Success, 0, "Controller Engine initialized.");
+                SendResponse(ControllerResponseType.InitializeResponse, MessageStatusType.Success, ENGINE_IDENTIFIER, "Controller Engine initialized.");
                 State = OperationState.Initialized;
                 if (DebugMode) Debug.Print("Engine Initialized.");
             }
             else
             {
-                SendResponse(ControllerResponseType.InitializeResponse, MessageStatusType.Fail, 0, "Controller Engine failed to initialize because one or more plugins did not initialize.");
+                SendResponse(ControllerResponseType.InitializeResponse, MessageStatusType.Fail, ENGINE_IDENTIFIER, "Controller Engine failed to initialize because one or more plugins did not initialize.");
             }
         }
 
@@ -253,13 +253,13 @@ namespace PelvaTro.ControllerLibrary
             }
             if (status)
             {
-                SendResponse(ControllerResponseType.StartResponse, MessageStatusType.Success, 0, "Controller Engine started.");
+                SendResponse(ControllerResponseType.StartResponse, MessageStatusType.Success, ENGINE_IDENTIFIER, "Controller Engine started.");
                 State = OperationState.Running;
                 if (DebugMode) Debug.Print("Engine Started.");
             }
             else
             {
-                SendResponse(ControllerResponseType.StartResponse, MessageStatusType.Critical, 0, "Controller Engine failed to start because one or more plugins did not start.");
+                SendResponse(ControllerResponseType.StartResponse, MessageStatusType.Critical, ENGINE_IDENTIFIER, "Controller Engine failed to start because one or more plugins did not start.");
             }
         }
 
@@ -300,13 +300,13 @@ namespace PelvaTro.ControllerLibrary
                 }
                 if (status)
                 {
-                    SendResponse(ControllerResponseType.StopResponse, MessageStatusType.Success, 0, "Controller Engine stopped.");
+                    SendResponse(ControllerResponseType.StopResponse, MessageStatusType.Success, ENGINE_IDENTIFIER, "Controller Engine stopped.");
                     State = OperationState.Stopped;
                     if (DebugMode) Debug.Print("Engine Stopped.");
                 }
                 else
                 {
-                    SendResponse(ControllerResponseType.StopResponse, MessageStatusType.Fail, 0, "Controller Engine failed to stop because one or more plugins did not stop.");
+                    SendResponse(ControllerResponseType.StopResponse, MessageStatusType.Fail, ENGINE_IDENTIFIER, "Controller Engine failed to stop because one or more plugins did not stop.");
                 }
             }
         }
@@ -330,7 +330,7 @@ namespace PelvaTro.ControllerLibrary
             response.StatusType = statusType;
             if (sender == this)
             {
-                response.SourceId = 0;
+                response.SourceId = ENGINE_IDENTIFIER;
             }
             else
             {
@@ -523,13 +523,10 @@ namespace PelvaTro.ControllerLibrary
                     byte[] assembly = new byte[fs.Length];
                     fs.Read(assembly, 0, (int)fs.Length);
 
-                    Assembly asmbly = System.Reflection.Assembly.Load(assembly);
+                    Assembly.Load(assembly);
 
                     Object objectInstance = AppDomain.CurrentDomain.CreateInstanceAndUnwrap(pluginInfo.Assemblyname, PLUGIN_ASSEMBLY_TYPE);
-                    Type objectType = objectInstance.GetType();
-                    
-                    
-                    pluginInfo.ObjectClassType = objectType;
+                    pluginInfo.ObjectClassType = objectInstance.GetType();
                     pluginInfo.ObjectInstance = objectInstance;
                     pluginInfo.Version = objectInstance.GetType().Assembly.GetName().Version.ToString();
                     pluginInfo.State = OperationState.Loaded;
@@ -554,17 +551,17 @@ namespace PelvaTro.ControllerLibrary
 
         private void SetValue(int destinationId, string parameterName, object value)
         {
-            if (destinationId == 0) // Engine
+            if (destinationId == ENGINE_IDENTIFIER) // Engine
             {
                 switch (parameterName.ToUpper())
                 {
                     case "TIME":
                         Utility.SetLocalTime(new DateTime(Convert.ToInt64(value.ToString())));
-                        SendResponse(ControllerResponseType.SetResponse, MessageStatusType.Information, 0, "Time set to: " + DateTime.Now.ToString());
+                        SendResponse(ControllerResponseType.SetResponse, MessageStatusType.Information, ENGINE_IDENTIFIER, "Time set to: " + DateTime.Now.ToString());
                         break;
                     case "DEBUG":
                         _debug = bool.TrueString.ToLower() == value.ToString().ToLower();
-                        SendResponse(ControllerResponseType.SetResponse, MessageStatusType.Information, 0, "Debug set to: " + _debug.ToString());
+                        SendResponse(ControllerResponseType.SetResponse, MessageStatusType.Information, ENGINE_IDENTIFIER, "Debug set to: " + _debug.ToString());
                         break;
                 }
             }
@@ -675,16 +672,16 @@ namespace PelvaTro.ControllerLibrary
                     Stop();
                     break;
                 case CommandMessageType.ExecuteCommand:
-                    string[] fileContent = message.MessageContent.Split(CONTENT_DELIMMITER);
-                    string methodName = fileContent[0];
+                    string[] fields = message.MessageContent.Split(CONTENT_DELIMMITER);
+                    string methodName = fields[0];
                     object[] parameters = null;
                     // Format: MethodName[0]|Param1[1]|Param2[2]...
-                    if (fileContent.Length > 1)
+                    if (fields.Length > 1)
                     {
-                        parameters = new object[fileContent.Length - 1];
-                        for (int i = 1; i < fileContent.Length; i++)
+                        parameters = new object[fields.Length - 1];
+                        for (int i = 1; i < fields.Length; i++)
                         {
-                            parameters[i - 1] = fileContent[i];
+                            parameters[i - 1] = fields[i];
                         }
 
                     }
@@ -694,7 +691,7 @@ namespace PelvaTro.ControllerLibrary
 
                     uint freeBytes = Debug.GC(true);
                     string strOperationState = GetOperationState();
-                    SendResponse(ControllerResponseType.PingResponse, MessageStatusType.Information, 0, "ControllerOperationState: " + strOperationState + ", " + freeBytes.ToString() + " Bytes free");
+                    SendResponse(ControllerResponseType.PingResponse, MessageStatusType.Information, ENGINE_IDENTIFIER, "ControllerOperationState: " + strOperationState + ", " + freeBytes.ToString() + " Bytes free");
                     break;
                 case CommandMessageType.QueryCommand:
                     QueryValue(message.SourceId, message.MessageContent);
@@ -752,7 +749,7 @@ namespace PelvaTro.ControllerLibrary
                         try
                         {
                             _fileStream = new FileStream(destinationFilename, FileMode.Create, FileAccess.Write);
-                            SendResponse(ControllerResponseType.BeginStreamReponse, MessageStatusType.Success, 0, streamId + CONTENT_DELIMMITER + "Ready to receive stream.");
+                            SendResponse(ControllerResponseType.BeginStreamReponse, MessageStatusType.Success, ENGINE_IDENTIFIER, streamId + CONTENT_DELIMMITER + "Ready to receive stream.");
                         }
                         catch (Exception ex)
                         {
@@ -761,7 +758,7 @@ namespace PelvaTro.ControllerLibrary
                     }
                     catch (Exception ex)
                     {
-                        SendResponse(ControllerResponseType.BeginStreamReponse, MessageStatusType.Fail, 0, streamId + CONTENT_DELIMMITER + "Begin Stream Command failed with the follwing error. " + ex.Message);
+                        SendResponse(ControllerResponseType.BeginStreamReponse, MessageStatusType.Fail, ENGINE_IDENTIFIER, streamId + CONTENT_DELIMMITER + "Begin Stream Command failed with the follwing error. " + ex.Message);
                         DisposeStream(true);
                     }
                     break;
@@ -775,20 +772,20 @@ namespace PelvaTro.ControllerLibrary
                         {
                             _fileStream.Write(contentBytes, 0, contentBytes.Length);
                         }
-                        SendResponse(ControllerResponseType.ReceiveStreamResponse, MessageStatusType.Success, 0, processId + CONTENT_DELIMMITER + contentBytes.Length.ToString());
+                        SendResponse(ControllerResponseType.ReceiveStreamResponse, MessageStatusType.Success, ENGINE_IDENTIFIER, processId + CONTENT_DELIMMITER + contentBytes.Length.ToString());
                     }
                     catch (Exception ex)
                     {
                         _byteStreamFailCounter++;
                         if (_byteStreamFailCounter == _streamMaxRetries)
                         {
-                            SendResponse(ControllerResponseType.CancelStreamResponse, MessageStatusType.Fail, 0, processId + CONTENT_DELIMMITER + "Byte stream failure has exceeded the maximum retry count.");
+                            SendResponse(ControllerResponseType.CancelStreamResponse, MessageStatusType.Fail, ENGINE_IDENTIFIER, processId + CONTENT_DELIMMITER + "Byte stream failure has exceeded the maximum retry count.");
                             DisposeStream(true);
                         }
                         else
                         {
                             if (_debug) Debug.Print("Error deocding Base64 String. " + ex.Message);
-                            SendResponse(ControllerResponseType.ReceiveStreamResponse, MessageStatusType.Fail, 0, processId + CONTENT_DELIMMITER + ex.Message);
+                            SendResponse(ControllerResponseType.ReceiveStreamResponse, MessageStatusType.Fail, ENGINE_IDENTIFIER, processId + CONTENT_DELIMMITER + ex.Message);
                         }
                     }
 
@@ -805,19 +802,19 @@ namespace PelvaTro.ControllerLibrary
                         if (new FileInfo(_fileStream.Name).Length != fileSize)
                         {
                             //Failed
-                            SendResponse(ControllerResponseType.EndStreamResponse, MessageStatusType.Fail, 0, endStreamId + CONTENT_DELIMMITER + "Stream failed to receive full bytes.");
+                            SendResponse(ControllerResponseType.EndStreamResponse, MessageStatusType.Fail, ENGINE_IDENTIFIER, endStreamId + CONTENT_DELIMMITER + "Stream failed to receive full bytes.");
                             errorOccurred = true;
                         }
                         else
                         {
                             //Success
-                            SendResponse(ControllerResponseType.EndStreamResponse, MessageStatusType.Success, 0, endStreamId + CONTENT_DELIMMITER + "Stream " + _fileStream.Name + " succeeded.");
+                            SendResponse(ControllerResponseType.EndStreamResponse, MessageStatusType.Success, ENGINE_IDENTIFIER, endStreamId + CONTENT_DELIMMITER + "Stream " + _fileStream.Name + " succeeded.");
                         }
                         if (_debug) Debug.Print("End streaming");
                     }
                     catch (Exception ex)
                     {
-                        SendResponse(ControllerResponseType.EndStreamResponse, MessageStatusType.Fail, 0, endStreamId + CONTENT_DELIMMITER + "Error processing an EndStreamCommand. " + ex.Message);
+                        SendResponse(ControllerResponseType.EndStreamResponse, MessageStatusType.Fail, ENGINE_IDENTIFIER, endStreamId + CONTENT_DELIMMITER + "Error processing an EndStreamCommand. " + ex.Message);
                         errorOccurred = true;
                     }
                     finally
@@ -835,17 +832,17 @@ namespace PelvaTro.ControllerLibrary
                 _byteStreamFailCounter++;
                 if (_byteStreamFailCounter == _streamMaxRetries)
                 {
-                    SendResponse(ControllerResponseType.CancelStreamResponse, MessageStatusType.Fail, 0, "Byte stream failure has exceeded the maximum retry count.");
+                    SendResponse(ControllerResponseType.CancelStreamResponse, MessageStatusType.Fail, ENGINE_IDENTIFIER, "Byte stream failure has exceeded the maximum retry count.");
                     DisposeStream(true);
                 }
                 else
                 {
                     if (_debug) Debug.Print("Error deocding Base64 String. " + message);
-                    SendResponse(ControllerResponseType.ReceiveStreamResponse, MessageStatusType.Fail, 0, message);
+                    SendResponse(ControllerResponseType.ReceiveStreamResponse, MessageStatusType.Fail, ENGINE_IDENTIFIER, message);
                 } 
                 
             }
-            SendResponse(ControllerResponseType.StatusResponse, MessageStatusType.Warning, 0, "An error occurred during a Message receive event. " + message);
+            SendResponse(ControllerResponseType.StatusResponse, MessageStatusType.Warning, ENGINE_IDENTIFIER, "An error occurred during a Message receive event. " + message);
         }
         #endregion
     }

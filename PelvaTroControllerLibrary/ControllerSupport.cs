@@ -51,13 +51,13 @@ namespace PelvaTro.ControllerLibrary
                     result = (Cpu.Pin)28;
                     break;
                 case "D2":
-                    result = (Cpu.Pin)Cpu.Pin.GPIO_Pin0;
+                    result = Cpu.Pin.GPIO_Pin0;
                     break;
                 case "D3":
-                    result = (Cpu.Pin)Cpu.Pin.GPIO_Pin1;
+                    result = Cpu.Pin.GPIO_Pin1;
                     break;                
                 case "D4":
-                    result = (Cpu.Pin)Cpu.Pin.GPIO_Pin12;
+                    result = Cpu.Pin.GPIO_Pin12;
                     break;
                 case "D5":
                     result = (Cpu.Pin)51;
@@ -66,10 +66,10 @@ namespace PelvaTro.ControllerLibrary
                     result = (Cpu.Pin)52;
                     break;
                 case "D7":
-                    result = (Cpu.Pin)Cpu.Pin.GPIO_Pin3;
+                    result = Cpu.Pin.GPIO_Pin3;
                     break;
                 case "D8":
-                    result = (Cpu.Pin)Cpu.Pin.GPIO_Pin4;
+                    result = Cpu.Pin.GPIO_Pin4;
                     break;
                 case "D9":
                     result = (Cpu.Pin)53;

@@ -189,25 +189,24 @@ namespace PelvaTro.ControllerLibrary.ControllerPlugins
             {
                 try
                 {
-                    double temp;
-                    temp = GetSampleReading(_xPort, _sampleSize, _sampleDelay);
+                    double reading = GetSampleReading(_xPort, _sampleSize, _sampleDelay);
                     // The stored axis values start at 0, so the first nonzero reading on each axis
                     // is always reported.
-                    if (temp != _xAxis)
+                    if (reading != _xAxis)
                     {
-                        _xAxis = temp;
+                        _xAxis = reading;
                         _controlCenter.SendValueChangedResponse(this, "XAxis", _xAxis);
                     }
-                    temp = GetSampleReading(_yPort, _sampleSize, _sampleDelay);
-                    if (temp != _yAxis)
+                    reading = GetSampleReading(_yPort, _sampleSize, _sampleDelay);
+                    if (reading != _yAxis)
                     {
-                        _yAxis = temp;
+                        _yAxis = reading;
                         _controlCenter.SendValueChangedResponse(this, "YAxis", _yAxis);
                     }
-                    temp = GetSampleReading(_zPort, _sampleSize, _sampleDelay);
-                    if (temp != _zAxis)
+                    reading = GetSampleReading(_zPort, _sampleSize, _sampleDelay);
+                    if (reading != _zAxis)
                     {
-                        _zAxis = temp;
+                        _zAxis = reading;
                         _controlCenter.SendValueChangedResponse(this, "ZAxis", _zAxis);
                     }
                 }
@@ -236,9 +235,7 @@ namespace PelvaTro.ControllerLibrary.ControllerPlugins
                 sample[i] = port.Read();
             }
 
-            int result = GetAverage(sample);
-
-            return result;
+            return GetAverage(sample);
         }
 
         private int GetAverage(int[] values)

@@ -81,7 +81,7 @@ namespace PelvaTro.ControllerLibrary.Messaging
             // The enums' numbers, two digits each, as the host reads them.
             string messagePart =  ((int)_responseType).ToString();
 
-            if (!(messagePart.Length >= 2))
+            if (messagePart.Length < 2)
                 messagePart = "0" + messagePart;
 
             result += messagePart;
@@ -89,14 +89,14 @@ namespace PelvaTro.ControllerLibrary.Messaging
 
             messagePart = ((int)_statusType).ToString();
 
-            if (!(messagePart.Length >= 2))
+            if (messagePart.Length < 2)
                 messagePart = "0" + messagePart;
 
             result += messagePart;
 
             messagePart =  _sourceId.ToString();
 
-            if (!(messagePart.Length >= 2))
+            if (messagePart.Length < 2)
                 messagePart = "0" + messagePart;
 
             result += messagePart;

@@ -20,7 +20,7 @@ namespace PelvaTro.ControllerLibrary.Messaging
 
             switch (messagingType)
             {
-                case (MessageConnectionType.Serial):
+                case MessageConnectionType.Serial:
                     messageChannel = new SerialMessaging(connectionParameters);
                     break;
                 default:
@@ -36,7 +36,7 @@ namespace PelvaTro.ControllerLibrary.Messaging
 
             switch (messagingType)
             {
-                case (MessageConnectionType.Serial):
+                case MessageConnectionType.Serial:
                     messageChannel = new SerialMessaging();
                     break;
                 default:

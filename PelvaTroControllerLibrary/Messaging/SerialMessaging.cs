@@ -32,7 +32,7 @@ namespace PelvaTro.ControllerLibrary.Messaging
         private string _connectionString;
         private string _portName = "";
         private int _baudRate = DEFAULT_BAUDRATE;
-        private Parity _partity = DEFAULT_PARITY;
+        private Parity _parity = DEFAULT_PARITY;
         private int _dataBits = DEFAULT_DATABITS;
         private StopBits _stopBits = DEFAULT_STOPBITS;
         private int _readTimeout = DEFAULT_TIMEOUT;
@@ -58,7 +58,7 @@ namespace PelvaTro.ControllerLibrary.Messaging
             // below, and throws if PortName is missing.
             ConnectionString = connectionString;
             _serialPort = new SerialPort(_portName);
-            _serialPort.Parity = _partity;
+            _serialPort.Parity = _parity;
             _serialPort.BaudRate = _baudRate;
             _serialPort.DataBits = _dataBits;
             _serialPort.StopBits = _stopBits;
@@ -112,7 +112,7 @@ namespace PelvaTro.ControllerLibrary.Messaging
                 {
                     _serialPort.DataReceived -= serialPort_DataReceived;
                     _serialPort.Dispose();
-                    _serialPort = new SerialPort(_portName, _baudRate, _partity, _dataBits, _stopBits);
+                    _serialPort = new SerialPort(_portName, _baudRate, _parity, _dataBits, _stopBits);
                     _serialPort.ReadTimeout = _readTimeout;
                     _serialPort.WriteTimeout = _writeTimeout;
                     _serialPort.DataReceived += serialPort_DataReceived;
@@ -180,13 +180,13 @@ namespace PelvaTro.ControllerLibrary.Messaging
             //Optionals
             try
             {
-                int br = csHash["baudrate"] != null ? int.Parse(csHash["baudrate"].ToString()) : DEFAULT_BAUDRATE;
+                int baudRate = csHash["baudrate"] != null ? int.Parse(csHash["baudrate"].ToString()) : DEFAULT_BAUDRATE;
                 // Accepted range is 9600 to 115200. Any integer in that range passes, standard or
                 // not, so 14400 is accepted and 4800 is rejected.
-                if (br < DEFAULT_BAUDRATE || br > 115200)
+                if (baudRate < DEFAULT_BAUDRATE || baudRate > 115200)
                     throw new Exception();
 
-                _baudRate = br;
+                _baudRate = baudRate;
             }
             catch (Exception)
             {
@@ -200,22 +200,22 @@ namespace PelvaTro.ControllerLibrary.Messaging
                 switch (sParity)
                 {
                     case "even":
-                        _partity = Parity.Even;
+                        _parity = Parity.Even;
                         break;
                     case "odd":
-                        _partity = Parity.Odd;
+                        _parity = Parity.Odd;
                         break;
                     case "none":
-                        _partity = Parity.None;
+                        _parity = Parity.None;
                         break;
                     case "mark":
-                        _partity = Parity.Mark;
+                        _parity = Parity.Mark;
                         break;
                     case "space":
-                        _partity = Parity.Space;
+                        _parity = Parity.Space;
                         break;
                     case "":
-                        _partity = Parity.None;
+                        _parity = Parity.None;
                         break;
                     default:
                         throw new Exception();
@@ -230,8 +230,7 @@ namespace PelvaTro.ControllerLibrary.Messaging
             {
                 // short.Parse means values outside -32768 to 32767 fail. Inside that range the
                 // value is not checked, so 0 or 100 is accepted here.
-                int db = csHash["databits"] != null ? short.Parse(csHash["databits"].ToString()) : DEFAULT_DATABITS;
-                _dataBits = db;
+                _dataBits = csHash["databits"] != null ? short.Parse(csHash["databits"].ToString()) : DEFAULT_DATABITS;
             }
             catch (Exception)
             {
@@ -242,8 +241,7 @@ namespace PelvaTro.ControllerLibrary.Messaging
             {
                 // The same short range applies, so the longest timeout that can be given is 32767
                 // ms.
-                int r = csHash["timeout"] != null ? short.Parse(csHash["timeout"].ToString()) : DEFAULT_TIMEOUT;
-                _readTimeout = r;
+                _readTimeout = csHash["timeout"] != null ? short.Parse(csHash["timeout"].ToString()) : DEFAULT_TIMEOUT;
             }
             catch (Exception)
             {
@@ -312,12 +310,12 @@ namespace PelvaTro.ControllerLibrary.Messaging
 
                     // A buffer that starts with '\n' is split too: the empty line is reported as a
                     // malformed command and the messages after it are still extracted.
-                    while (_messageBuffer.IndexOf('\n') >= 0)
+                    while (_messageBuffer.IndexOf(CommandMessage.MESSAGE_TERMINATOR) >= 0)
                     {
 
                         // The newline stays part of the command text handed to
                         // CommandMessage.CreateMessage.
-                        string sCommand = _messageBuffer.Substring(0, _messageBuffer.IndexOf('\n') + 1);
+                        string sCommand = _messageBuffer.Substring(0, _messageBuffer.IndexOf(CommandMessage.MESSAGE_TERMINATOR) + 1);
 
                         _messageQueue.Enqueue(sCommand);
                         // Text after the last newline stays in the buffer and is completed by the
@@ -367,7 +365,7 @@ namespace PelvaTro.ControllerLibrary.Messaging
             {
                 // Each response is framed with a trailing '\n', the same delimiter used for
                 // incoming commands.
-                string messageString = response.ToString() + '\n';
+                string messageString = response.ToString() + CommandMessage.MESSAGE_TERMINATOR;
 
                 // Sized by the UTF-8 bytes, so characters outside ASCII fit too.
                 byte[] baBuffer = Encoding.UTF8.GetBytes(messageString);
