@@ -447,11 +447,11 @@ namespace NetduinoConsole
             {
                 // Matches exact types only, so any other Tag type clears the grid.
                 if (e.Node.Tag.GetType() == typeof(ComponentParameter))
-                    pgComponent.SelectedObject = e.Node.Tag as ComponentParameter;
+                    pgComponent.SelectedObject = e.Node.Tag;
                 else if (e.Node.Tag.GetType() == typeof(ComponentInfo))
-                    pgComponent.SelectedObject = e.Node.Tag as ComponentInfo;
+                    pgComponent.SelectedObject = e.Node.Tag;
                 else if (e.Node.Tag.GetType() == typeof(ProjectConfig))
-                    pgComponent.SelectedObject = e.Node.Tag as ProjectConfig;
+                    pgComponent.SelectedObject = e.Node.Tag;
                 else
                     pgComponent.SelectedObject = null;
             }

@@ -191,7 +191,7 @@ namespace NetduinoConsole
                     // Content is "name|value". Split always yields at least one part, so text
                     // without a bar becomes the name with an empty value, and anything after a
                     // second bar is dropped: "Speed|10|x" gives name "Speed", value "10".
-                    String[] parts = response.MessageContent.Split('|');
+                    String[] parts = response.MessageContent.Split(CommandEngine.CONTENT_DELIMITER);
                     if (parts.Length > 0) name = parts[0];
                     if (parts.Length > 1) value = parts[1];
 
@@ -207,7 +207,7 @@ namespace NetduinoConsole
                     Messaging.ControllerResponse errResponse = new Messaging.ControllerResponse();
                     // Errors are logged with SourceId 0 so they are not attributed to the
                     // component that failed.
-                    errResponse.SourceId = 0;
+                    errResponse.SourceId = CommandEngine.ENGINE_IDENTIFIER;
                     errResponse.MessageContent = "Failed to send Parameter Change notification to component " + (instance != null ? instance.ObjectClassType.ToString() : response.SourceId.ToString()) + ". " + ex.Message;
                     errResponse.StatusType = MessageStatusType.Critical;
                     LogMessage(errResponse);
@@ -224,7 +224,7 @@ namespace NetduinoConsole
 
                     String name = "";
                     String value = "";
-                    String[] parts = response.MessageContent.Split('|');
+                    String[] parts = response.MessageContent.Split(CommandEngine.CONTENT_DELIMITER);
                     if (parts.Length > 0) name = parts[0];
                     if (parts.Length > 1) value = parts[1];
 
@@ -234,7 +234,7 @@ namespace NetduinoConsole
                 catch (Exception ex)
                 {
                     Messaging.ControllerResponse errResponse = new Messaging.ControllerResponse();
-                    errResponse.SourceId = 0;
+                    errResponse.SourceId = CommandEngine.ENGINE_IDENTIFIER;
                     errResponse.MessageContent = "Failed to send Execute response notification to component " + (instance != null ? instance.ObjectClassType.ToString() : response.SourceId.ToString()) + ". " + ex.Message;
                     errResponse.StatusType = MessageStatusType.Critical;
                     LogMessage(errResponse);
@@ -251,7 +251,7 @@ namespace NetduinoConsole
 
                     String name = "";
                     String value = "";
-                    String[] parts = response.MessageContent.Split('|');
+                    String[] parts = response.MessageContent.Split(CommandEngine.CONTENT_DELIMITER);
                     if (parts.Length > 0) name = parts[0];
                     if (parts.Length > 1) value = parts[1];
 
@@ -261,7 +261,7 @@ namespace NetduinoConsole
                 catch (Exception ex)
                 {
                     Messaging.ControllerResponse errResponse = new Messaging.ControllerResponse();
-                    errResponse.SourceId = 0;
+                    errResponse.SourceId = CommandEngine.ENGINE_IDENTIFIER;
                     errResponse.MessageContent = "Failed to send Execute response notification to component " + (instance != null ? instance.ObjectClassType.ToString() : response.SourceId.ToString()) + ". " + ex.Message;
                     errResponse.StatusType = MessageStatusType.Critical;
                     LogMessage(errResponse);
@@ -270,12 +270,9 @@ namespace NetduinoConsole
             }
             else if (response.ResponseType == Messaging.ControllerResponseType.PingResponse)
             {
-                DateTime pingResponseTime = DateTime.Now;
-                TimeSpan dt1 = new TimeSpan(pingResponseTime.Ticks);
-                TimeSpan dt2 = new TimeSpan(_lastPingTime.Ticks);
                 // Appends the time since _lastPingTime to the logged text; clearing _pinging
                 // allows the next ping to be sent.
-                response.MessageContent += ", " + ((int)dt1.Subtract(dt2).TotalMilliseconds).ToString() + "ms";
+                response.MessageContent += ", " + ((int)DateTime.Now.Subtract(_lastPingTime).TotalMilliseconds).ToString() + "ms";
                 _pinging = false;
             }
             else if (response.ResponseType == Messaging.ControllerResponseType.BeginStreamReponse)
@@ -284,11 +281,11 @@ namespace NetduinoConsole
                 {
                     // The stream id is the first bar-separated field; a non-numeric id throws
                     // FormatException, which is caught and written only to debug output.
-                    Int32 id = Convert.ToInt32(response.MessageContent.Split('|')[0]);
+                    Int32 id = Convert.ToInt32(response.MessageContent.Split(CommandEngine.CONTENT_DELIMITER)[0]);
                     GLItem item = GetProcessItem(id);
                     if (item != null)
                     {
-                        ((GLSubItem)item.SubItems[2]).Text = " Sending...";
+                        item.SubItems[2].Text = " Sending...";
                         // Invoke runs the update on the thread that owns the list and blocks until
                         // it finishes.
                         this.lvStreamActivity.Invoke(new UpdateStreamProcess(UpdateStreamProcessItem), new object[] { item });
@@ -303,14 +300,14 @@ namespace NetduinoConsole
             {
                 try
                 {
-                    Int32 id = Convert.ToInt32(response.MessageContent.Split('|')[0]);
+                    Int32 id = Convert.ToInt32(response.MessageContent.Split(CommandEngine.CONTENT_DELIMITER)[0]);
                     GLItem item = GetProcessItem(id);
                     if (item != null)
                     {
                         StreamProcess s = _cmd.CurrentStream;
                         if (s == null) return;
 
-                        System.Windows.Forms.ProgressBar p = ((System.Windows.Forms.ProgressBar)((GLSubItem)item.SubItems[1]).Control);
+                        System.Windows.Forms.ProgressBar p = ((System.Windows.Forms.ProgressBar)item.SubItems[1].Control);
                         // Maximum was set to the stream length when the row was added; a byte
                         // index outside 0..Maximum makes the ProgressBar throw, which the catch
                         // below only writes to debug output.
@@ -332,13 +329,13 @@ namespace NetduinoConsole
             {
                 try
                 {
-                    Int32 id = Convert.ToInt32(response.MessageContent.Split('|')[0]);
+                    Int32 id = Convert.ToInt32(response.MessageContent.Split(CommandEngine.CONTENT_DELIMITER)[0]);
                     GLItem item = GetProcessItem(id);
                     if (item != null)
                     {
-                        System.Windows.Forms.ProgressBar p = ((System.Windows.Forms.ProgressBar)((GLSubItem)item.SubItems[1]).Control);
+                        System.Windows.Forms.ProgressBar p = ((System.Windows.Forms.ProgressBar)item.SubItems[1].Control);
                         p.Value = p.Maximum;
-                        ((GLSubItem)item.SubItems[2]).Text = " Sent Successfully";
+                        item.SubItems[2].Text = " Sent Successfully";
                         this.lvStreamActivity.Invoke(new UpdateStreamProcess(UpdateStreamProcessItem), new object[] { item });
                     }
                 }
@@ -351,11 +348,11 @@ namespace NetduinoConsole
             {
                 try
                 {
-                    Int32 id = Convert.ToInt32(response.MessageContent.Split('|')[0]);
+                    Int32 id = Convert.ToInt32(response.MessageContent.Split(CommandEngine.CONTENT_DELIMITER)[0]);
                     GLItem item = GetProcessItem(id);
                     if (item != null)
                     {
-                        ((GLSubItem)item.SubItems[2]).Text = " Cancelled";
+                        item.SubItems[2].Text = " Cancelled";
                         this.lvStreamActivity.Invoke(new UpdateStreamProcess(UpdateStreamProcessItem), new object[] { item });
                     }
                 }

@@ -93,8 +93,8 @@ namespace NetduinoConsole
 
                 // The dragged position is copied back into the config so it is saved and reapplied
                 // on refresh.
-                component.LocationX = ((BaseComponentControl)GetComponentInstance(component.InstanceId).ObjectInstance).Location.X;
-                component.LocationY = ((BaseComponentControl)GetComponentInstance(component.InstanceId).ObjectInstance).Location.Y;
+                component.LocationX = obj.Location.X;
+                component.LocationY = obj.Location.Y;
 
                 // PropertyGrid does not pick up changes made outside it, so it has to be
                 // refreshed.
@@ -436,7 +436,7 @@ namespace NetduinoConsole
 
                 // A grid showing this node's component follows it to the config's object, which
                 // Project Settings replaces when it saves.
-                if (componentNode.Tag != null && pgComponent.SelectedObject == (ComponentInfo)componentNode.Tag)
+                if (componentNode.Tag != null && pgComponent.SelectedObject == componentNode.Tag)
                 {
                     pgComponent.SelectedObject = c;
                     pgComponent.Refresh();
@@ -476,7 +476,7 @@ namespace NetduinoConsole
                         if (parameterNode.Text != parameter.Name + " - " + parameter.Value)
                             parameterNode.Text = parameter.Name + ": " + parameter.Value;
 
-                        if (pgComponent.SelectedObject == (ComponentParameter)parameterNode.Tag)
+                        if (pgComponent.SelectedObject == parameterNode.Tag)
                             pgComponent.Refresh();
                     }
                 }
@@ -503,7 +503,7 @@ namespace NetduinoConsole
 
                 foreach (ComponentInfo c in _config.Components)
                 {
-                    if (node != null && c == (ComponentInfo)node.Tag)
+                    if (node != null && c == node.Tag)
                     {
                         nodeTagInfo = c;
                         break;
@@ -586,7 +586,7 @@ namespace NetduinoConsole
 
         private ComponentParameter GetComponentParameter(ComponentInfo component, string parameterName)
         {
-            foreach (ComponentParameter p in (component.Parameters))
+            foreach (ComponentParameter p in component.Parameters)
             {
                 if (p.Name == parameterName)
                     return p;

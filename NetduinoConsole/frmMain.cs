@@ -427,7 +427,7 @@ namespace NetduinoConsole
                     throw new Exception("Ping response timeout. Controller is not responding.");
                 }
                 ControllerResponse result = new ControllerResponse();
-                result.SourceId = 0;
+                result.SourceId = CommandEngine.ENGINE_IDENTIFIER;
                 result.MessageContent = "Ping response timeout.";
                 result.StatusType = MessageStatusType.Warning;
                 LogMessage(result);

@@ -252,7 +252,7 @@ namespace NetduinoConsole
              try
              { 
                  Assembly assy = Assembly.LoadFrom(LibraryName);
-                 object o = Activator.CreateInstance(assy.GetType(className));
+                 Activator.CreateInstance(assy.GetType(className));
 
                  ci.Classname = className;
                  ci.ComponentControlState = OpertaionState.Running;
@@ -274,8 +274,8 @@ namespace NetduinoConsole
                      component = ci.Assemblyname + "(" + i + ")";
                      foreach (ListViewItem liComponent in lvComponents.Items)
                      {
-                         ComponentInfo temp = (ComponentInfo)liComponent.Tag;
-                         if (temp.Alias == component)
+                         ComponentInfo existing = (ComponentInfo)liComponent.Tag;
+                         if (existing.Alias == component)
                          {
                              found = true;
                              break;
