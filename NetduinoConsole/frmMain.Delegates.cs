@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 
-using System.IO.Ports;
-
 namespace NetduinoConsole
 {
 	public partial class frmMain : Form

@@ -1,1 +1,13 @@
-namespace PelvaTro.ControllerLibrary{public enum OperationState{Loaded,Initialized,Running,Stopped,Connected,Error,Polling}}
+namespace PelvaTro.ControllerLibrary
+{
+    public enum OperationState
+    {
+        Loaded,
+        Initialized,
+        Running,
+        Stopped,
+        Connected,
+        Error,
+        Polling
+    }
+}

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace NetduinoConsole.Tests
 {
-    /// <summary>The board program's jobs, each from its own start, spoken to over the cable.</summary>
+    /// <summary>The board programs, each from its own start, spoken to over the cable.</summary>
     public class BoardJobTests
     {
         private const string Plugin = "PelvaTroControllerLibraryControl.dll";

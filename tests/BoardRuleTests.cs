@@ -5,7 +5,7 @@ using Xunit;
 
 namespace NetduinoConsole.Tests
 {
-    /// <summary>The rules the board's jobs rest on.</summary>
+    /// <summary>The board library's parsing, framing and pin rules.</summary>
     public class BoardRuleTests
     {
         [Fact]

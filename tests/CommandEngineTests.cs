@@ -7,7 +7,7 @@ using Xunit;
 
 namespace NetduinoConsole.Tests
 {
-    /// <summary>The command library's jobs: the engine as the console creates it, against a board program.</summary>
+    /// <summary>The command engine as the console creates it, against a board program.</summary>
     public class CommandEngineTests
     {
         private readonly BlockingCollection<ControllerResponse> _responses = new BlockingCollection<ControllerResponse>();

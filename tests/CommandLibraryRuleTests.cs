@@ -11,7 +11,7 @@ using Xunit;
 
 namespace NetduinoConsole.Tests
 {
-    /// <summary>The command library's projects, history and the rules its jobs rest on.</summary>
+    /// <summary>The command library's project files, recent history, registry and file helpers.</summary>
     public class CommandLibraryRuleTests
     {
         [Fact]

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace NetduinoConsole.Tests
 {
-    /// <summary>The console's jobs, from its own start, with the board program on the other end of the cable.</summary>
+    /// <summary>The console, from its own start, with the board program on the other end of the cable.</summary>
     [Collection("Console")]
     public class ConsoleJobTests
     {
@@ -22,7 +22,7 @@ namespace NetduinoConsole.Tests
             _board = fixture.Board;
             _project = fixture.Project;
             _console = fixture.Console;
-            // Each job starts disconnected, as after the console's start.
+            // Each test starts disconnected, as after the console's start.
             if (_console.Do(f => Ui.Field<PelvaTro.CommandLibrary.CommandEngine>(f, "_cmd").IsConnected))
                 _console.Click("btnConnect");
             _console.Click("mnuClearStatus");
