@@ -107,8 +107,7 @@ namespace PelvaTro.CommandLibrary
 
             }
 
-            ComponentParameter p1 = new ComponentParameter(Name, Value, DefaultValue, Description, IsRequired, component.InstanceId);
-            component.Parameters.Add(p1);
+            component.Parameters.Add(new ComponentParameter(Name, Value, DefaultValue, Description, IsRequired, component.InstanceId));
         }
 
         public static void SetComponentParameterValue(ComponentInfo component, ComponentParameter p)
@@ -118,16 +117,15 @@ namespace PelvaTro.CommandLibrary
                 if (component.Parameters[i].GetType() == typeof(ComponentParameter))
                     if (component.Parameters[i].Name == p.Name)
                     {
-                        ComponentParameter p1 = new ComponentParameter(p.Name, p.Value, p.DefaultValue, p.Description, p.IsRequired, component.InstanceId);
+                        ComponentParameter replacement = new ComponentParameter(p.Name, p.Value, p.DefaultValue, p.Description, p.IsRequired, component.InstanceId);
                         component.Parameters.RemoveAt(i);
-                        component.Parameters.Add(p1);
+                        component.Parameters.Add(replacement);
                         return;
                     }
 
             }
 
-            ComponentParameter p2 = new ComponentParameter(p.Name, p.Value, p.DefaultValue, p.Description, p.IsRequired, component.InstanceId);
-            component.Parameters.Add(p2);
+            component.Parameters.Add(new ComponentParameter(p.Name, p.Value, p.DefaultValue, p.Description, p.IsRequired, component.InstanceId));
         }
 
         /// <summary>
