@@ -446,11 +446,7 @@ namespace NetduinoConsole
             if (e.Node.Tag != null)
             {
                 // Matches exact types only, so any other Tag type clears the grid.
-                if (e.Node.Tag.GetType() == typeof(ComponentParameter))
-                    pgComponent.SelectedObject = e.Node.Tag;
-                else if (e.Node.Tag.GetType() == typeof(ComponentInfo))
-                    pgComponent.SelectedObject = e.Node.Tag;
-                else if (e.Node.Tag.GetType() == typeof(ProjectConfig))
+                if (e.Node.Tag.GetType() == typeof(ComponentParameter) || e.Node.Tag.GetType() == typeof(ComponentInfo) || e.Node.Tag.GetType() == typeof(ProjectConfig))
                     pgComponent.SelectedObject = e.Node.Tag;
                 else
                     pgComponent.SelectedObject = null;

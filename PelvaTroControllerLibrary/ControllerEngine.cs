@@ -528,7 +528,7 @@ namespace PelvaTro.ControllerLibrary
                     Object objectInstance = AppDomain.CurrentDomain.CreateInstanceAndUnwrap(pluginInfo.Assemblyname, PLUGIN_ASSEMBLY_TYPE);
                     pluginInfo.ObjectClassType = objectInstance.GetType();
                     pluginInfo.ObjectInstance = objectInstance;
-                    pluginInfo.Version = objectInstance.GetType().Assembly.GetName().Version.ToString();
+                    pluginInfo.Version = pluginInfo.ObjectClassType.Assembly.GetName().Version.ToString();
                     pluginInfo.State = OperationState.Loaded;
                     
                     //Event handlers for response data
